@@ -24,7 +24,7 @@ namespace CAN115
             try
             {
                 //UdpSocket发送查询命令
-                this.udpSocketDeviceManager.InitConnector(IPAddress.Parse(this.CurrentDev.LocalIP), LocalPort, IPAddress.Parse(this.CurrentDev.IP), this.CurrentDev.DevPort);
+                this.udpSocketDeviceManager.InitConnector(IPAddress.Parse(CurrentDev.LocalIP), LocalPort, IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
 
                 // Every query below uses the same timeout and count. Each await yields to the UI
                 // thread, so the form stays responsive while each reply is awaited.

@@ -23,14 +23,6 @@ namespace CAN518
     /// </summary>
     public partial class CAN518Panel : BaseContent
     {
-        private readonly ISimpleLogger logger;
-
-        private readonly IUdpSocketDeviceManager udpSocketDeviceManager;
-
-        public static DiscoveredDevice CurrentDev = null;     
-
-        private int SetErrParamNum = 0;
-        private System.Windows.Forms.Timer tmrSendTimer;
 
         public static bool queryFlag;
 

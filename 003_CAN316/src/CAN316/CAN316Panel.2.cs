@@ -224,7 +224,7 @@ namespace CAN316
         {
             // Only one query or save runs at a time. A call made while either is running returns
             // without doing anything.
-            if (this.queryFlag || this.setFlag)
+            if (queryFlag || setFlag)
             {
                 return;
             }
@@ -243,7 +243,7 @@ namespace CAN316
             // The frame list is emptied on every read. SetParam sends its rows as CANLTADD
             // entries, so leftover rows would be written back.
             dtFrameListInfo.Rows.Clear();
-            if (ConnectConfig.Instance.Type == ConnectType.Serial)
+            if (ConnectConfig.Instance.Type == ConnectType.Serial || ConnectConfig.Instance.Type == ConnectType.NetWork)
             {
                 this.oc.AddQuery(Cmd.CTR);//设备控制
                 this.oc.AddQuery(Cmd.DEVINFO);//设备信息
@@ -272,13 +272,16 @@ namespace CAN316
                 this.oc.AddQuery(Cmd.MBMMAPLO);//主机配置映射表读取
                 this.oc.AddQuery(Cmd.MBMMAPSOL);//主机配置映射表第一条
 
-                // Calls the tick handler directly to start sending now instead of waiting for the
-                // next tick. The handler must therefore accept a null sender and null args.
-                tmrSendTimer_Tick(null, null);
-            }
-            else if (ConnectConfig.Instance.Type == ConnectType.NetWork)
-            {
-                NetQuery();
+                if (ConnectConfig.Instance.Type == ConnectType.NetWork)
+                {
+                    NetQuery();
+                }
+                else
+                {
+                    // Calls the tick handler directly to start sending now instead of waiting for the
+                    // next tick. The handler must therefore accept a null sender and null args.
+                    tmrSendTimer_Tick(null, null);
+                }
             }
             else
             {

@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace UserControls
+{
+    /// <summary>The text box the panels use for IP addresses.</summary>
+    public class TextBoxUi : TextBox
+    {
+    }
+}
