@@ -44,7 +44,7 @@ namespace ConfigTool
             Text = "CAN网关配置工具";
             ClientSize = new Size(1000, 760);
             logger = new WindowLogger(txtLog);
-            cmbModel.Items.AddRange(new object[] { "CAN115" });
+            cmbModel.Items.AddRange(new object[] { "CAN115", "CAN518", "CAN316" });
             cmbBaudRate.Items.AddRange(new object[] { "9600", "19200", "38400", "57600", "115200", "230400" });
             cmbBaudRate.SelectedItem = "115200";
 
@@ -91,12 +91,42 @@ namespace ConfigTool
             ConnectConfig.Instance.Type = rbNet.Checked ? ConnectType.Net : ConnectType.COM;
             switch (cmbModel.Text)
             {
+                case "CAN518":
+                    Panel = new CAN518.CAN518Panel(logger, new BroadcastManager(), udp);
+                    break;
+                case "CAN316":
+                    Panel = new CAN316.CAN316Panel(logger, udp);
+                    break;
                 default:
                     Panel = new CAN115Panel(logger, new BroadcastManager(), udp);
                     break;
             }
             Panel.Dock = DockStyle.Fill;
+            if (Type.GetType("Mono.Runtime") != null)
+                EditOnKeystroke(Panel);
             host.Controls.Add(Panel);
+        }
+
+        /// <summary>
+        /// Mono's DataGridView loses its current cell when rows of its bound table are removed while
+        /// the cell is in EditOnEnter edit mode, and throws at the next rebinding; under Mono the
+        /// panels' grids therefore begin an edit on a keystroke.
+        /// </summary>
+        private static void EditOnKeystroke(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                DataGridView grid = child as DataGridView;
+                if (grid != null && grid.EditMode == DataGridViewEditMode.EditOnEnter)
+                    grid.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
+                EditOnKeystroke(child);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            udp.CloseConnector();
+            base.Dispose(disposing);
         }
 
         private void Run(Action action)

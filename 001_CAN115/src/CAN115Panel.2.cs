@@ -164,7 +164,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.CAN_CON);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.CAN_CON
+                    cmd = Cmd.CANPRM
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -216,7 +216,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.BRP);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.BRP
+                    cmd = Cmd.CANCFG
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -244,7 +244,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.IP_ADDR_TYPE);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.IP_ADDR_TYPE
+                    cmd = Cmd.NETPRM
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -303,7 +303,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.TMODE);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.TMODE
+                    cmd = Cmd.SRVMOD
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -341,7 +341,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.TRDIR);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.TRDIR
+                    cmd = Cmd.TRNDIR
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -378,7 +378,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.MSG);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.MSG
+                    cmd = Cmd.TRPARM
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -419,7 +419,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.MARK);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.MARK
+                    cmd = Cmd.PRTLP
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -448,7 +448,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.CANLT);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.CANLT
+                    cmd = Cmd.CANPF
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -477,7 +477,7 @@ namespace CAN115
                         netrcv = oc.ParseQueryRcvData(buffer, Cmd.CANLISTNET);
                         queryparm = new QueryParam()
                         {
-                            cmd = Cmd.CANLISTNET
+                            cmd = Cmd.CANMLT
                         };
                         if (netrcv.orderStatus == orderStatus.ok)
                         {
@@ -487,7 +487,7 @@ namespace CAN115
                             info = netrcv.paramData;
                             if (info.Contains("NULL"))
                             {
-                                return;
+                                RefreshDataTable();
                             }
                             else
                             {
@@ -551,7 +551,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.UDP);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.UDP
+                    cmd = Cmd.SOCK0
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -608,7 +608,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.SOCKA_LOCALPORT);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.SOCKA_LOCALPORT
+                    cmd = Cmd.SOCK1
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -635,7 +635,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.UDP_SHORT_LINK);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.UDP_SHORT_LINK
+                    cmd = Cmd.SOCK0EN
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {                                      
@@ -668,7 +668,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.TCPCSH_TIME);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.TCPCSH_TIME
+                    cmd = Cmd.TCPC0
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -690,7 +690,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.UDPDATAOUT);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.UDPDATAOUT
+                    cmd = Cmd.SOCK0UDPDM
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -721,7 +721,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.TCPSVR_BKLOG_NUM);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.TCPSVR_BKLOG_NUM
+                    cmd = Cmd.TCPS0
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -744,7 +744,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.TCPSVR_BKLOG_EN);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.TCPSVR_BKLOG_EN
+                    cmd = Cmd.TCPS0T
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -777,7 +777,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.TCPSVR_INACT_TIME);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.TCPSVR_INACT_TIME
+                    cmd = Cmd.TCPC0RT
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -801,7 +801,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.KEEPALIVE_EN);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.KEEPALIVE_EN
+                    cmd = Cmd.HEARTMOD
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -838,7 +838,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.KEEPALIVE_TM);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.KEEPALIVE_TM,
+                    cmd = Cmd.HEARTIV,
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -863,7 +863,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.KEEPALIVE_DAT);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.KEEPALIVE_DAT
+                    cmd = Cmd.HEARTDT
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -893,7 +893,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.CAN_KEEPALIVE_DAT);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.CAN_KEEPALIVE_DAT
+                    cmd = Cmd.HEARTHEX
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -921,7 +921,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.KEEPALIVE_TYPE);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.KEEPALIVE_TYPE
+                    cmd = Cmd.CANFR
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -975,7 +975,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.REGISTER_TYPE);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.REGISTER_TYPE
+                    cmd = Cmd.REGEN
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -1011,7 +1011,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.REGISTER_MODE);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.REGISTER_MODE
+                    cmd = Cmd.REGTYP
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -1047,7 +1047,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.REGISTER_DT);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.REGISTER_DT,
+                    cmd = Cmd.REGDT,
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -1076,7 +1076,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.CAN_REGISTER_DT);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.CAN_REGISTER_DT
+                    cmd = Cmd.REGDTHEX
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -1104,7 +1104,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.CANMODE);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.CANMODE
+                    cmd = Cmd.DOMMOD
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -1141,7 +1141,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.PACK_LEN_INTER);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.PACK_LEN_INTER
+                    cmd = Cmd.PACKTM
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -1168,7 +1168,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.SETIO);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.SETIO
+                    cmd = Cmd.DHCPEN
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {
@@ -1224,7 +1224,7 @@ namespace CAN115
                 netrcv = oc.ParseQueryRcvData(buffer, Cmd.SEARCH);
                 queryparm = new QueryParam()
                 {
-                    cmd = Cmd.SEARCH
+                    cmd = Cmd.FDSWORD
                 };
                 if (netrcv.orderStatus == orderStatus.ok)
                 {

@@ -884,6 +884,7 @@ namespace CAN115
             var strSetValue = "";
             DataView dataView = new DataView(dtFrameListInfo);
             dtFrameListInfo = dataView.ToTable(true, "Type", "ID");
+            RefreshDataTable();
 
             udpSocketDeviceManager.InitConnector(IPAddress.Parse(CurrentDev.LocalIP), LocalPort, IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
             // Each row is written as a separate command. The first error stops the loop, and rows

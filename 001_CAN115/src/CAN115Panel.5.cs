@@ -363,6 +363,12 @@ namespace CAN115
             catch (SEHException)
             {
             }
+            catch
+            {
+                // Text that is no hex number (also an empty box) is reset like an out-of-range ID.
+                logger.Trace(string.Format(LanguageManager.Instance.getLocaltionStr("MSG_InputRange"), "0-1FFFFFFF", LanguageManager.Instance.getLocaltionStr("SERVER_SET_CANHeartbeatdata"), "0"), TraceType.Warn);
+                txtHeartFrameID.Text = 0.ToString();
+            }
         }
 
         /// <summary>

@@ -163,6 +163,7 @@ namespace CAN115
                                 LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_BS") +
                                 LanguageManager.Instance.getLocaltionStr("ControlNull"),
                                 TraceType.Oth);
+                        setFlag = false;
                         return;
                     }
 
@@ -204,6 +205,7 @@ namespace CAN115
                             LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_WANN") +
                             LanguageManager.Instance.getLocaltionStr("ControlNull"),
                             TraceType.Oth);
+                    setFlag = false;
                     return;
                 }
 
@@ -444,6 +446,7 @@ namespace CAN115
                     // deduplicated after this call.
                     DataView view = new DataView(dtFrameListInfo);
                     dtFrameListInfo = view.ToTable(true, "Type", "ID");
+                    RefreshDataTable();
 
                     // Filter entries are not compared with the cache. Every entry is sent on every
                     // Set, and the CANMLT cache ends up holding only the last entry accepted. Rows
@@ -1409,7 +1412,7 @@ namespace CAN115
                 }
                 #endregion  
 
-                // setFlag is cleared only when the whole sequence completes.
+                // setFlag is cleared when the whole sequence completes (and by each early return).
                 setFlag = false;
 
             }

@@ -22,8 +22,11 @@ namespace ContentCore.Net
             string keyword = message.Substring(0, colon);
             int port = int.Parse(message.Substring(colon + 1));
             IPAddress localIp = IPAddress.Parse(OperateIniFile.ReadInIPara("Search", "LocalIP"));
-            using (UdpClient client = new UdpClient(new IPEndPoint(localIp, localPort)))
+            using (UdpClient client = new UdpClient())
             {
+                // A socket still holding this port would share the replies (Mono shares ports by default).
+                client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+                client.Client.Bind(new IPEndPoint(localIp, localPort));
                 client.EnableBroadcast = true;
                 byte[] data = Encoding.UTF8.GetBytes(keyword);
                 await client.SendAsync(data, data.Length, new IPEndPoint(IPAddress.Broadcast, port));

@@ -18,7 +18,8 @@ namespace ContentCore.Udp
             {
                 CloseConnector();
                 socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                // Another socket on this port would take the replies (Mono shares ports by default).
+                socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
                 socket.Bind(new IPEndPoint(localIp, localPort));
                 socket.Connect(new IPEndPoint(remoteIp, remotePort));
             }

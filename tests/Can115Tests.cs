@@ -1,0 +1,298 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CAN115;
+using ConfigTool;
+using ContentCore.Models;
+using ContentCore.Util;
+using GatewaySim;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>CAN115's jobs, driven through the main window against the gateway stand-in on loopback.</summary>
+    public class Can115Tests : IDisposable
+    {
+        private Gateway gateway;
+
+        public Can115Tests()
+        {
+            Start(null);
+            publicFun.lisqueryParams.Clear();
+        }
+
+        private void Start(string table)
+        {
+            if (gateway != null)
+                gateway.Dispose();
+            gateway = new Gateway(new Options
+            {
+                Model = "CAN115",
+                TablePath = table,
+                UdpPort = IPAndPortHelper.GetFirstAvailablePort(21000),
+                SearchPort = int.Parse(OperateIniFile.ReadInIPara("Search", "port")),
+                Keyword = OperateIniFile.ReadInIPara("Search", "Keyword")
+            });
+            gateway.Start();
+        }
+
+        public void Dispose()
+        {
+            gateway.Dispose();
+        }
+
+        /// <summary>The main window with the CAN115 panel, its gateway searched, picked and connected.</summary>
+        private static MainForm Connected()
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            CAN115Panel panel = (CAN115Panel)form.Panel;
+            Ui.WaitFor(() => panel.IsHandleCreated, what: "panel shown");
+            form.btnSearch.PerformClick();
+            DataGridView devices = Ui.Get<DataGridView>(panel, "dgv_devices");
+            Ui.WaitFor(() => devices.Rows.Count > 0, what: "device found");
+            Ui.WaitFor(() => !Ui.Get<bool>(panel, "isSearch"), what: "search end");
+            devices.CurrentCell = devices.Rows[0].Cells[0];
+            Ui.Call(panel, "dgv_devices_CellMouseUp", devices, null);
+            Assert.NotNull(CAN115Panel.CurrentDev);
+            form.btnConnect.PerformClick();
+            return form;
+        }
+
+        private static void ReadAll(MainForm form)
+        {
+            form.btnRead.PerformClick();
+            Ui.WaitFor(() => !Ui.Get<bool>(form.Panel, "queryFlag"), what: "read end");
+        }
+
+        private static void WriteAll(MainForm form)
+        {
+            form.btnWrite.PerformClick();
+            Ui.WaitFor(() => !Ui.Get<bool>(form.Panel, "setFlag"), what: "write end");
+        }
+
+        private static T Control<T>(MainForm form, string name) where T : Control
+        {
+            return Ui.Get<T>(form.Panel, name);
+        }
+
+        /// <summary>Waits until an async button handler has finished its exchanges.</summary>
+        private static void Click(MainForm form, string button, int ms = 300)
+        {
+            Button target = Control<Button>(form, button);
+            // A button on a hidden tab page does not click.
+            Control<TabControl>(form, "tabConn").SelectedTab = Ui.Page(target);
+            target.PerformClick();
+            Ui.Pump(ms);
+        }
+
+        [Fact]
+        public void SearchPickAndRead_FillsEveryTab()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                ReadAll(form);
+                Assert.Equal("CAN115-V1.0", Ui.Get<TextBox>(form.Panel, "txtProductVer").Text);
+                Assert.Equal("500K", Ui.Get<ComboBox>(form.Panel, "cmbCANBaud").Text);
+                Assert.Equal("192.0.2.7", Ui.Get<Control>(form.Panel, "txtStaticIP").Text);
+                Assert.Equal("192.0.2.100", Ui.Get<TextBox>(form.Panel, "txtServerIp").Text);
+                Assert.Equal("3600", Ui.Get<TextBox>(form.Panel, "txtRSTIM").Text);
+                Assert.Equal("CANGW", Ui.Get<TextBox>(form.Panel, "txtKeyWord").Text);
+            });
+        }
+    
+        [Fact]
+        public void ConnectAndDisconnect_SwitchTheConnection()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                Assert.Equal(ConnectType.Net, ConnectConfig.Instance.Type);
+                Assert.Contains("网络已连接", form.txtLog.Text);
+                form.btnDisconnect.PerformClick();
+                Assert.Equal(ConnectType.NULL, ConnectConfig.Instance.Type);
+                Assert.Contains("网络已断开", form.txtLog.Text);
+            });
+        }
+
+        [Fact]
+        public void WriteAll_StoresTheChangedValuesAndReadsThemBack()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                ReadAll(form);
+                Control<ComboBox>(form, "cmbCANBaud").Text = "250K";
+                Control<ComboBox>(form, "cmbFrameType").SelectedIndex = 1;
+                Control<TextBox>(form, "txtServerIp").Text = "192.0.2.55";
+                Control<ComboBox>(form, "cmbHeartbeatEn").SelectedIndex = 1;
+                Control<TextBox>(form, "txtHeartbeatData").Text = "ping";
+                Control<TextBox>(form, "txtRSTIM").Text = "7200";
+                WriteAll(form);
+                Assert.Equal("250,0,EDTF", gateway["CAN_CON"]);
+                Assert.Equal("TCPC,192.0.2.55,8234", gateway["UDP"]);
+                Assert.Equal("NET", gateway["KEEPALIVE_EN"]);
+                Assert.Equal("ping", gateway["KEEPALIVE_DAT"]);
+                Assert.Equal("7200", gateway["RSTIM"]);
+
+                Control<TextBox>(form, "txtRSTIM").Text = "";
+                Control<ComboBox>(form, "cmbCANBaud").Text = "1000K";
+                ReadAll(form);
+                Assert.Equal("250K", Control<ComboBox>(form, "cmbCANBaud").Text);
+                Assert.Equal(1, Control<ComboBox>(form, "cmbFrameType").SelectedIndex);
+                Assert.Equal("7200", Control<TextBox>(form, "txtRSTIM").Text);
+                Assert.Equal("ping", Control<TextBox>(form, "txtHeartbeatData").Text);
+            });
+        }
+
+        [Fact]
+        public void WriteAll_SendsOnlyWhatChangedSinceTheRead()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                ReadAll(form);
+                gateway.Handle("AT+RSTIM=60");
+                gateway.Handle("AT+CANPRM=800,0,NDTF");
+                Control<TextBox>(form, "txtRSTIM").Text = "120";
+                WriteAll(form);
+                Assert.Equal("120", gateway["RSTIM"]);
+                // The unchanged CAN setting equals the read value, so it is not sent again.
+                Assert.Equal("800,0,NDTF", gateway["CAN_CON"]);
+            });
+        }
+
+        [Fact]
+        public void FilterList_QueryAddWriteDeleteClear()
+        {
+            Ui.Run(() =>
+            {
+                gateway.Handle("AT+CANPF=USER");
+                gateway.Handle("AT+CANMLT=EDTF,1ABC");
+                MainForm form = Connected();
+                ReadAll(form);
+                DataGridView grid = Control<DataGridView>(form, "dgvADDLIST");
+                Assert.True(Control<Panel>(form, "pnlADDLIST").Enabled);
+                Assert.Equal(1, grid.Rows.Count);
+
+                Click(form, "btnAdd");
+                grid.Rows[1].Cells[0].Value = "标准帧";
+                grid.Rows[1].Cells[1].Value = "123";
+                Click(form, "btnSet");
+                Assert.Equal(new[] { "EDTF,1ABC", "NDTF,123" }, gateway.Rows("CANLISTNET"));
+
+                gateway.Handle("AT+CANMLT=NDTF,7FF");
+                Click(form, "btnQuery");
+                Assert.Equal(3, grid.Rows.Count);
+                Assert.Equal("扩展帧", grid.Rows[0].Cells[0].Value);
+
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                Click(form, "btnDelete");
+                Assert.Equal(new[] { "EDTF,1ABC", "NDTF,7FF" }, gateway.Rows("CANLISTNET"));
+                Assert.Equal(2, grid.Rows.Count);
+
+                Click(form, "btnClear");
+                Assert.Empty(gateway.Rows("CANLISTNET"));
+                Assert.Equal(0, grid.Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void TypedCommand_AsTextAndAsHex_LogsTheReply()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                form.txtCommand.Text = "AT+SN?";
+                form.btnSend.PerformClick();
+                Ui.WaitFor(() => form.txtLog.Text.Contains("+SN:0115000001"), what: "text reply");
+                form.txtCommand.Text = "41542B4641573F";
+                form.chkHex.Checked = true;
+                form.btnSend.PerformClick();
+                Ui.WaitFor(() => form.txtLog.Text.Contains("[错误]"), what: "ERR reply to AT+FAW?");
+            });
+        }
+
+        [Fact]
+        public void InputCheck_ResetsAnOutOfRangeValueAndLogsWhy()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                TextBox restart = Control<TextBox>(form, "txtRSTIM");
+                restart.Text = "5";
+                Ui.Call(form.Panel, "txtRSTIM_Validating", restart, new System.ComponentModel.CancelEventArgs());
+                Assert.Equal("3600", restart.Text);
+                Assert.Contains("重启时间输入范围为60~65535，已恢复为3600", form.txtLog.Text);
+            });
+        }
+
+        [Fact]
+        public void HideAndRestoreTab()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                CAN115Panel panel = (CAN115Panel)form.Panel;
+                TabControl tabs = Control<TabControl>(form, "tabConn");
+                panel.DeletePage("tb_ServerSet");
+                Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_ServerSet");
+                panel.AddPage("tb_ServerSet");
+                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_ServerSet");
+            });
+        }
+
+        [Fact]
+        public void NoReply_ShowsTheTimeoutHintAndClearsBothFlags()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                gateway.Dispose();
+                ReadAll(form);
+                Ui.WaitFor(() => Ui.Messages.Any(m => m.Contains("设备响应超时")), what: "timeout hint");
+                WriteAll(form);
+                Assert.False(Ui.Get<bool>(form.Panel, "setFlag"));
+                Assert.Equal(2, Ui.Messages.Count(m => m.Contains("设备响应超时")));
+            });
+        }
+
+        [Fact]
+        public void ErrReply_StopsTheReadSilentlyAndFreesThePanel()
+        {
+            string table = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(table, System.IO.File.ReadAllLines(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tables", "CAN115.txt"))
+                .Where(line => !line.StartsWith("param RSTIM")));
+            Start(table);
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                ReadAll(form);
+                Assert.Equal("", Control<TextBox>(form, "txtKeyWord").Text);
+                Assert.Empty(Ui.Messages.Where(m => m.Contains("设备响应超时")));
+                gateway.Handle("AT+RSTIM=1");
+            });
+        }
+
+        [Fact]
+        public void EmptyRequiredField_StopsTheWriteAndFreesThePanel()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                ReadAll(form);
+                Control<RadioButton>(form, "rbCANBaudcustomize").Checked = true;
+                Control<TextBox>(form, "txtBS1").Text = "";
+                Control<TextBox>(form, "txtRSTIM").Text = "7200";
+                WriteAll(form);
+                Assert.Contains("位时间参数(BS1/BS2/BRP/SJW)不能为空", form.txtLog.Text);
+                Assert.Equal("3600", gateway["RSTIM"]);
+                ReadAll(form);
+                Assert.Equal("3600", Control<TextBox>(form, "txtRSTIM").Text);
+            });
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System.Text;
+using ContentCore.Models;
+using ContentCore.Util;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The device protocol of OrderCmd and the helpers the jobs rest on.</summary>
+    public class FrameworkTests
+    {
+        private readonly OrderCmd oc = new OrderCmd(null);
+
+        [Fact]
+        public void OrderCmd_BuildsTheCommandTexts()
+        {
+            Assert.Equal("AT+CAN_CON?\r\n", Encoding.UTF8.GetString(oc.NetQuery(Cmd.CAN_CON)));
+            Assert.Equal("AT+CANPRM=500,0,NDTF\r\n", Encoding.UTF8.GetString(oc.NetSet(Cmd.CANPRM, "500,0,NDTF")));
+            Assert.Equal("AT+SAVE\r\n", Encoding.UTF8.GetString(oc.NetSetBtn(Cmd.SAVE)));
+        }
+
+        [Fact]
+        public void OrderCmd_ParsesQueryReplies()
+        {
+            NetRcv value = oc.ParseQueryRcvData(Encoding.UTF8.GetBytes("\r\n+CANLISTNET:NDTF,123\r\nEDTF,456\r\n\r\nOK\r\n"), Cmd.CANLISTNET);
+            Assert.Equal(orderStatus.ok, value.orderStatus);
+            Assert.Equal("NDTF,123\r\nEDTF,456", value.paramData);
+            Assert.Equal(orderStatus.ERROR, oc.ParseQueryRcvData(Encoding.UTF8.GetBytes("\r\n+ERR:1\r\n"), Cmd.SN).orderStatus);
+            // Another command's reply is no answer to this one.
+            Assert.Equal(orderStatus.ERROR, oc.ParseQueryRcvData(Encoding.UTF8.GetBytes("\r\n+MAC:1\r\n\r\nOK\r\n"), Cmd.SN).orderStatus);
+            Assert.Equal(orderStatus.timeout, oc.ParseQueryRcvData(null, Cmd.SN).orderStatus);
+        }
+
+        [Fact]
+        public void OrderCmd_ParsesSetReplies()
+        {
+            Assert.Equal(orderStatus.OK, oc.ParseSetRcvData(Encoding.UTF8.GetBytes("\r\nOK\r\n")).orderStatus);
+            Assert.Equal(orderStatus.ERROR, oc.ParseSetRcvData(Encoding.UTF8.GetBytes("\r\n+ERR:1\r\n")).orderStatus);
+            Assert.Equal(orderStatus.Timeout, oc.ParseSetRcvData(null).orderStatus);
+        }
+
+        [Fact]
+        public void OrderCmd_ClassifiesSerialRepliesToTheQueuedOrder()
+        {
+            Assert.Equal(orderStatus.SUCCESSRSC, oc.GetQueryOrder("\r\n+VER:V1\r\n\r\nOK\r\n", "VER"));
+            Assert.Equal(orderStatus.SUCCESSRSC, oc.GetQueryOrder("\r\nOK\r\n", "SAVE"));
+            Assert.Equal(orderStatus.ERROR, oc.GetQueryOrder("\r\n+ERR:1\r\n", "VER"));
+            Assert.Equal(orderStatus.Order_sending, oc.GetQueryOrder("\r\n+SN:1\r\n\r\nOK\r\n", "VER"));
+            Assert.Equal(orderStatus.SUCCESSRSC, oc.GetSaveOrder("\r\nOK\r\n", "VER"));
+            Assert.Equal(orderStatus.ERROR, oc.GetSaveOrder("\r\n+ERR:1\r\n", "VER"));
+        }
+
+        [Fact]
+        public void PublicFun_CutsAndExtractsReplyValues()
+        {
+            string reply = "\r\n+PLIDCFG:NDTF,1\r\nEDTF,2\r\n\r\nOK\r\n".GetString("\r\n");
+            Assert.Equal("NDTF,1\r\nEDTF,2", publicFun.MidStrEx_New(reply, "\\+PLIDCFG:", "\r\n\r\nOK"));
+            Assert.Equal("", publicFun.MidStrEx_New(reply, "\\+SN:", "\r\n\r\nOK"));
+            Assert.Equal("AT+VER?\r\n", publicFun.byteToHexStr(Encoding.UTF8.GetBytes("AT+VER?\r\n")).ConvertHexToString());
+            Assert.Equal("AT", "41 54".ConvertHexToString(null));
+        }
+
+        [Fact]
+        public void PublicFun_BitsAndSubnets()
+        {
+            Assert.Equal(1, publicFun.GetBitValue(0x80, 7));
+            Assert.Equal(0, publicFun.GetBitValue(0x80, 6));
+            Assert.True(publicFun.judgeNetSegment("192.0.2.2", "255.255.255.0", "192.0.2.77", "255.255.255.0"));
+            Assert.False(publicFun.judgeNetSegment("192.0.2.2", "255.255.255.0", "127.0.0.1", "255.255.255.0"));
+        }
+    }
+}
