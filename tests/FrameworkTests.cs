@@ -1,6 +1,10 @@
+using System.Collections.Generic;
 using System.Text;
+using System.Threading;
+using ContentCore.Communication;
 using ContentCore.Models;
 using ContentCore.Util;
+using GatewaySim;
 using Xunit;
 
 namespace Tests
@@ -66,6 +70,38 @@ namespace Tests
             Assert.Equal(0, publicFun.GetBitValue(0x80, 6));
             Assert.True(publicFun.judgeNetSegment("192.0.2.2", "255.255.255.0", "192.0.2.77", "255.255.255.0"));
             Assert.False(publicFun.judgeNetSegment("192.0.2.2", "255.255.255.0", "127.0.0.1", "255.255.255.0"));
+        }
+    
+        [Fact]
+        public void CommandSender_RaisesEachReplyOnceAsHex()
+        {
+            using (var pair = new SerialPair())
+            using (var gateway = new Gateway(new Options { UdpPort = IPAndPortHelper.GetFirstAvailablePort(21000), SearchPort = 48990, SerialPath = pair.Device }))
+            {
+                gateway.Start();
+                var replies = new List<string>();
+                CommandSender.Instance.PortName = pair.Port;
+                CommandSender.Instance.ReceiveHandel += replies.Add;
+                try
+                {
+                    CommandSender.Instance.Open();
+                    Assert.True(CommandSender.Instance.IsOpen);
+                    CommandSender.Instance.Write("AT+SN?\r\n");
+                    for (int i = 0; i < 200 && replies.Count < 1; i++)
+                        Thread.Sleep(10);
+                    CommandSender.Instance.Write("41542B52535449563F", true);
+                    for (int i = 0; i < 200 && replies.Count < 2; i++)
+                        Thread.Sleep(10);
+                    Thread.Sleep(200);
+                    Assert.Equal(new[] { "\r\n+SN:0115000001\r\n\r\nOK\r\n", "\r\n+ERR:1\r\n" }, replies.ConvertAll(r => r.ConvertHexToString()));
+                }
+                finally
+                {
+                    CommandSender.Instance.ReceiveHandel -= replies.Add;
+                    CommandSender.Instance.Close();
+                }
+                Assert.False(CommandSender.Instance.IsOpen);
+            }
         }
     }
 }

@@ -77,7 +77,8 @@ namespace GatewaySim
             StartSearch();
             if (options.SerialPath != null)
             {
-                serial = new FileStream(options.SerialPath, FileMode.Open, FileAccess.ReadWrite);
+                // Unbuffered: Mono's FileStream would write read-ahead bytes back with the next reply.
+                serial = new FileStream(options.SerialPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
                 new Thread(ServeSerial) { IsBackground = true }.Start();
             }
         }
@@ -214,27 +215,26 @@ namespace GatewaySim
             }) { IsBackground = true }.Start();
         }
 
-        /// <summary>Reads the pty as a plain file: a command ends with LF or with 150 ms of quiet.</summary>
+        /// <summary>Reads the pty as a plain file: a command ends with LF, or with 150 ms of quiet after text without one.</summary>
         private void ServeSerial()
         {
             var pending = new StringBuilder();
-            Timer quiet = null;
-            Action flush = () =>
+            Action<bool> handle = all =>
             {
-                string text;
                 lock (pending)
                 {
-                    text = pending.ToString();
-                    pending.Clear();
-                }
-                foreach (string line in text.Split('\n').Where(l => l.Trim().Length > 0))
-                {
-                    byte[] reply = Encoding.UTF8.GetBytes(Handle(line));
-                    serial.Write(reply, 0, reply.Length);
-                    serial.Flush();
+                    string text = pending.ToString();
+                    int end = all ? text.Length : text.LastIndexOf('\n') + 1;
+                    pending.Remove(0, end);
+                    foreach (string line in text.Substring(0, end).Split('\n').Where(l => l.Trim().Length > 0))
+                    {
+                        byte[] reply = Encoding.UTF8.GetBytes(Handle(line));
+                        serial.Write(reply, 0, reply.Length);
+                        serial.Flush();
+                    }
                 }
             };
-            quiet = new Timer(_ => flush());
+            Timer quiet = new Timer(_ => handle(true));
             byte[] buffer = new byte[4096];
             while (running)
             {
@@ -251,6 +251,7 @@ namespace GatewaySim
                     return;
                 lock (pending)
                     pending.Append(Encoding.UTF8.GetString(buffer, 0, n));
+                handle(false);
                 quiet.Change(150, Timeout.Infinite);
             }
         }
