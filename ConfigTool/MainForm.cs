@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CAN115;
 using ContentCore;
@@ -104,7 +107,42 @@ namespace ConfigTool
             Panel.Dock = DockStyle.Fill;
             if (Type.GetType("Mono.Runtime") != null)
                 EditOnKeystroke(Panel);
+            foreach (TabControl tabs in Panel.Controls.OfType<TabControl>())
+                tabs.ContextMenuStrip = PageMenu(tabs);
             host.Controls.Add(Panel);
+        }
+
+        /// <summary>Hides the chosen tab page with the panel's DeletePage and brings it back with AddPage.</summary>
+        private ContextMenuStrip PageMenu(TabControl tabs)
+        {
+            var hidden = new Stack<string>();
+            var menu = new ContextMenuStrip();
+            menu.Items.Add("隐藏此页", null, (s, e) =>
+            {
+                string page = tabs.SelectedTab == null ? null : tabs.SelectedTab.Name;
+                if (page == null || tabs.TabCount < 2)
+                    return;
+                // Mono's TabControl throws when its selected page is removed while it has the focus.
+                tabs.SelectedIndex = tabs.SelectedIndex == 0 ? 1 : 0;
+                if (CallPanel("DeletePage", page))
+                    hidden.Push(page);
+            });
+            menu.Items.Add("恢复隐藏的页", null, (s, e) =>
+            {
+                if (hidden.Count > 0)
+                    CallPanel("AddPage", hidden.Pop());
+            });
+            return menu;
+        }
+
+        /// <summary>Calls the panel's page method (not every panel has one); false when it has none.</summary>
+        private bool CallPanel(string method, string page)
+        {
+            MethodInfo call = Panel.GetType().GetMethod(method, new[] { typeof(string) });
+            if (call == null)
+                return false;
+            call.Invoke(Panel, new object[] { page });
+            return true;
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace ConfigTool
                     return;
                 message = LanguageManager.Instance.getLocaltionStr("COM_NOT_OPEN");
             }
-            string line = DateTime.Now.ToString("HH:mm:ss ") + Label(type) + message.TrimEnd('\r', '\n') + Environment.NewLine;
+            string line = DateTime.Now.ToString("HH:mm:ss ") + Label(type) + message.Trim('\r', '\n') + Environment.NewLine;
             if (view.InvokeRequired)
                 view.BeginInvoke(new Action(() => view.AppendText(line)));
             else

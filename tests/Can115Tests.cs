@@ -87,6 +87,19 @@ namespace Tests
         }
 
         [Fact]
+        public void Start_ShowsTheCan115PanelWithItsFourTabs()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.Show();
+                Assert.IsType<CAN115Panel>(form.Panel);
+                Assert.Equal(new[] { "网关信息", "接口设置", "转换设置", "服务器设置" }, Control<TabControl>(form, "tabConn").TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.Equal("CAN转以太网", Control<TextBox>(form, "txtProductType").Text);
+            });
+        }
+
+        [Fact]
         public void SearchPickAndRead_FillsEveryTab()
         {
             Ui.Run(() =>
@@ -230,17 +243,18 @@ namespace Tests
         }
 
         [Fact]
-        public void HideAndRestoreTab()
+        public void HideAndRestoreTab_FromTheTabMenu()
         {
             Ui.Run(() =>
             {
                 MainForm form = new MainForm();
                 form.Show();
-                CAN115Panel panel = (CAN115Panel)form.Panel;
                 TabControl tabs = Control<TabControl>(form, "tabConn");
-                panel.DeletePage("tb_ServerSet");
+                tabs.SelectedIndex = 3;
+                form.ActiveControl = Control<TextBox>(form, "txtPackLenth");
+                tabs.ContextMenuStrip.Items[0].PerformClick();
                 Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_ServerSet");
-                panel.AddPage("tb_ServerSet");
+                tabs.ContextMenuStrip.Items[1].PerformClick();
                 Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_ServerSet");
             });
         }

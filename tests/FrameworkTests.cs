@@ -73,6 +73,21 @@ namespace Tests
         }
     
         [Fact]
+        public void CanCalculator_FindsTimingsThatGiveTheRate()
+        {
+            foreach (int kbps in new[] { 500, 1000, 2000 })
+            {
+                int[] t = ContentCore.FrmCanCalculator.Calculate(kbps);
+                Assert.Equal(kbps, 60000 / ((t[0] + 2 + t[1] + 1) * (t[2] + 1)));
+                Assert.InRange(t[0], 0, 63);
+                Assert.InRange(t[1], 0, 7);
+            }
+            Assert.Equal(new[] { 30, 7, 2, 3 }, ContentCore.FrmCanCalculator.Calculate(500));
+            // 60000 has no divisor that gives 7 kbps with these ranges.
+            Assert.Null(ContentCore.FrmCanCalculator.Calculate(7));
+        }
+
+        [Fact]
         public void CommandSender_RaisesEachReplyOnceAsHex()
         {
             using (var pair = new SerialPair())
