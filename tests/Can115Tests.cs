@@ -30,7 +30,7 @@ namespace Tests
                 Model = "CAN115",
                 TablePath = table,
                 UdpPort = IPAndPortHelper.GetFirstAvailablePort(21000),
-                SearchPort = int.Parse(OperateIniFile.ReadInIPara("Search", "port")),
+                SearchPort = Ui.SearchPort,
                 Keyword = OperateIniFile.ReadInIPara("Search", "Keyword")
             });
             gateway.Start();

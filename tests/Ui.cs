@@ -19,6 +19,19 @@ namespace Tests
         /// <summary>Exceptions that escaped a window's handler during the last Run.</summary>
         private static readonly List<Exception> Errors = new List<Exception>();
 
+        /// <summary>
+        /// The search port of this run (config.ini [Search] port), its own so that the stand-ins of
+        /// another run on this machine do not answer its searches.
+        /// </summary>
+        public static readonly int SearchPort = ChooseSearchPort();
+
+        private static int ChooseSearchPort()
+        {
+            int port = ContentCore.Util.IPAndPortHelper.GetFirstAvailablePort(new Random().Next(30000, 60000));
+            ContentCore.Util.OperateIniFile.WriteIniPara("Search", "port", port.ToString());
+            return port;
+        }
+
         private static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace ContentCore.Util
                 if (eq > 0 && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
                 {
                     lines[i] = key + "=" + value;
-                    File.WriteAllLines(IniPath, lines, Encoding.UTF8);
+                    File.WriteAllLines(IniPath, lines, new UTF8Encoding(false));
                     return;
                 }
             }
@@ -64,7 +64,7 @@ namespace ContentCore.Util
                 sectionEnd = lines.Count;
             }
             lines.Insert(sectionEnd, key + "=" + value);
-            File.WriteAllLines(IniPath, lines, Encoding.UTF8);
+            File.WriteAllLines(IniPath, lines, new UTF8Encoding(false));
         }
 
         private static string[] ReadLines()
