@@ -197,6 +197,7 @@ namespace CAN518
         {
             SendmasterTable.RowChanged += new DataRowChangeEventHandler(SendMasterTable_RowChanged);
             SenddetailTable.RowChanged += new DataRowChangeEventHandler(SendDetailTable_RowChanged);
+            SendmasterTable.TableNewRow += new DataTableNewRowEventHandler(SendMasterTable_TableNewRow);
         }
         /// <summary>
         /// Same rule as SendSetupEventHandlers: call once, or each receive-table row change is
@@ -389,57 +390,56 @@ namespace CAN518
             }
             else if ((ContentCore.Models.ConnectConfig.Instance.Type == ContentCore.Models.ConnectType.SERIAL))
             {
-                oc.AddQuery(Cmd.AnyBand);
-                oc.AddQuery(Cmd.QueryCAN);
-                oc.AddQuery(Cmd.Factory);
-                oc.AddQuery(Cmd.IP);
-                oc.AddQuery(Cmd.IPAuto);
-                oc.AddQuery(Cmd.TransparentMode);
-                oc.AddQuery(Cmd.TransparentParity);
-                oc.AddQuery(Cmd.TransparentStop);
-                oc.AddQuery(Cmd.TransparentData);
-                oc.AddQuery(Cmd.SerialMode);
-                oc.AddQuery(Cmd.MarkLength);
-                oc.AddQuery(Cmd.MarkLocation);
-                oc.AddQuery(Cmd.MarkHead1);
-                oc.AddQuery(Cmd.MarkHead2);
-                oc.AddQuery(Cmd.TcpEnable);
-                oc.AddQuery(Cmd.UdpEnable);
-                oc.AddQuery(Cmd.TransparentEnabled);
-                oc.AddQuery(Cmd.UdpTransefer);
-                oc.AddQuery(Cmd.KickOutEnable);
-                oc.AddQuery(Cmd.ShortConnectEnable);
-                oc.AddQuery(Cmd.AutoRespSynEnable);
-                oc.AddQuery(Cmd.SetPlatformTimeEnable);
-                oc.AddQuery(Cmd.HeartbeatEnable);
-                oc.AddQuery(Cmd.HeartBeatTime);
-                oc.AddQuery(Cmd.HeartbeatContent);
-                oc.AddQuery(Cmd.HeartbeatDataType);
-                oc.AddQuery(Cmd.RegisterEnable);
-                oc.AddQuery(Cmd.RegisterSentTime);
-                oc.AddQuery(Cmd.RegisterType);
-                oc.AddQuery(Cmd.RegisterContent);
-                oc.AddQuery(Cmd.CanEnable);
-                oc.AddQuery(Cmd.CanTX);
-                oc.AddQuery(Cmd.CanMode);
-                oc.AddQuery(Cmd.CANFilter);
-                oc.AddQuery(Cmd.ConversionFilterACII);
-                oc.AddQuery(Cmd.ConversionFilter);
-                oc.AddQuery(Cmd.CanFrameType1);
-                oc.AddQuery(Cmd.CanFrameType2);
-                oc.AddQuery(Cmd.CanFrameType3);
-                oc.AddQuery(Cmd.CanFrameType4);
-                oc.AddQuery(Cmd.CanFrameType5);
-                oc.AddQuery(Cmd.CanFrameType6);
-                oc.AddQuery(Cmd.CanFrameType7);
-                oc.AddQuery(Cmd.CanFrameType8);
-                oc.AddQuery(Cmd.CanFrameType9);
-                oc.AddQuery(Cmd.CanFrameType10);
-                oc.AddQuery(Cmd.CanFrameType11);
-                oc.AddQuery(Cmd.CanFrameType12);
-                oc.AddQuery(Cmd.CanFrameType13);
-                oc.AddQuery(Cmd.Model);
-                oc.AddQuery(Cmd.HardwareVersion);
+                oc.AddQuery(Cmd.GMR);
+                oc.AddQuery(Cmd.VER);
+                oc.AddQuery(Cmd.SN);
+                oc.AddQuery(Cmd.ETHPRTMD);
+                oc.AddQuery(Cmd.ETHUT);
+                oc.AddQuery(Cmd.CANBAU);
+                oc.AddQuery(Cmd.CANFD);
+                oc.AddQuery(Cmd.BAUDADVCFG);
+                oc.AddQuery(Cmd.DBAUDADVCFG);
+                oc.AddQuery(Cmd.UART);
+                oc.AddQuery(Cmd.IPADDR);
+                oc.AddQuery(Cmd.DNS);
+                oc.AddQuery(Cmd.TMODE);
+                oc.AddQuery(Cmd.TRDIR);
+                oc.AddQuery(Cmd.MIDFTEN);
+                oc.AddQuery(Cmd.MARK);
+                oc.AddQuery(Cmd.MDHASH);
+                oc.AddQuery(Cmd.PLIDLT);
+                oc.AddQuery(Cmd.PSLEN);
+                oc.AddQuery(Cmd.SOCKA);
+                oc.AddQuery(Cmd.SOCKB);
+                oc.AddQuery(Cmd.NETPA);
+                oc.AddQuery(Cmd.NETPB);
+                oc.AddQuery(Cmd.SOCKAPT);
+                oc.AddQuery(Cmd.SOCKBPT);
+                oc.AddQuery(Cmd.SOCKAOTEN);
+                oc.AddQuery(Cmd.SOCKBOTEN);
+                oc.AddQuery(Cmd.SOCKAOTTM);
+                oc.AddQuery(Cmd.SOCKBOTTM);
+                oc.AddQuery(Cmd.UDPIPEN);
+                oc.AddQuery(Cmd.UDPIPENB);
+                oc.AddQuery(Cmd.SOCKASL);
+                oc.AddQuery(Cmd.SOCKASLTP);
+                oc.AddQuery(Cmd.TCRCTIM);
+                oc.AddQuery(Cmd.DETEN);
+                oc.AddQuery(Cmd.DETIM);
+                oc.AddQuery(Cmd.DETDT);
+                oc.AddQuery(Cmd.DETDT1);
+                oc.AddQuery(Cmd.DETCAN);
+                oc.AddQuery(Cmd.REGEN);
+                oc.AddQuery(Cmd.REGM);
+                oc.AddQuery(Cmd.REGDT);
+                oc.AddQuery(Cmd.REGDT1);
+                oc.AddQuery(Cmd.CANWKMOD);
+                oc.AddQuery(Cmd.CANPACLEN);
+                oc.AddQuery(Cmd.CANPACPLEN);
+                oc.AddQuery(Cmd.TDTIM);
+                oc.AddQuery(Cmd.NOTEN);
+                oc.AddQuery(Cmd.MBSEN);
+                oc.AddQuery(Cmd.MBSMOD);
                 // The Modbus list tables are emptied only here, after the settings queries are
                 // queued and right before the list queries. On the UDP path the tables are left as
                 // they are.
@@ -447,10 +447,10 @@ namespace CAN518
                 this.SenddetailTable.Rows.Clear();
                 this.RcvmasterTable.Rows.Clear();
                 this.RcvdetailTable.Rows.Clear();
-                oc.AddQuery(Cmd.QueryModbusTcpClientSendList1);
-                oc.AddQuery(Cmd.QueryModbusTcpClientSendList2);
-                oc.AddQuery(Cmd.QueryModbusTcpClientSendList3);
-                oc.AddQuery(Cmd.QueryModbusTcpClientSendList4);
+                oc.AddQuery(Cmd.MBSRPTCNT);
+                oc.AddQuery(Cmd.MBSVAR);
+                oc.AddQuery(Cmd.MBMRPTCNT);
+                oc.AddQuery(Cmd.MBMVAR);
                 // Calls the timer handler directly with null sender and args to start on the
                 // queued commands. The handler must tolerate both being null.
                 this.tmrSendTimer_Tick(null, null);

@@ -153,7 +153,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.Query_WorkMode), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.Query_WorkMode);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.Query_WorkMode };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // Only the exact text "NET" selects net mode. Any other reply, including
@@ -177,7 +177,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.Query_C2ortU2n), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.Query_C2ortU2n);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.Query_C2ortU2n };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE1 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // Only C2N and U2N change the radios. Any other reply keeps the previous
@@ -207,7 +207,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.Query_CAN_TT), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.Query_CAN_TT);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.Query_CAN_TT };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE3 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // The CAN reply is comma-separated in the order rate, ID, frame type. The
@@ -338,7 +338,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.Query_CAN_BAUD), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.Query_CAN_BAUD);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.Query_CAN_BAUD };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE12 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // Bit timing fields arrive in the order BS1, BS2, BRP, SJW. At least four
@@ -372,7 +372,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.Query_CANFD_BAUD), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.Query_CANFD_BAUD);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.Query_CANFD_BAUD };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE13 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string[] sArray = netRcv.paramData.Split(COMMA);
@@ -400,7 +400,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetET_IP), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetET_IP);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetET_IP };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE15 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string[] sArray = netRcv.paramData.Split(COMMA);
@@ -437,7 +437,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetDNSIP), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetDNSIP);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetDNSIP };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE16 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         txtDNS.Text = netRcv.paramData;
@@ -458,7 +458,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetTRAN_MODE), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetTRAN_MODE);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetTRAN_MODE };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE18 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string str = netRcv.paramData;
@@ -501,7 +501,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetTRAN_DIR), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetTRAN_DIR);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetTRAN_DIR };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE17 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string str = netRcv.paramData;
@@ -536,7 +536,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.Query_RELAY_FRAME_CONFIG), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.Query_RELAY_FRAME_CONFIG);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.Query_RELAY_FRAME_CONFIG };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE19 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string[] sArray = netRcv.paramData.Split(COMMA);
@@ -561,7 +561,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.Query_CAN_FRAME_PACK), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.Query_CAN_FRAME_PACK);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.Query_CAN_FRAME_PACK };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE20 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string[] sArray = netRcv.paramData.Split(COMMA);
@@ -588,7 +588,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetCANCLOSETIME), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetCANCLOSETIME);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetCANCLOSETIME };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.VALUE22 };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string str = netRcv.paramData;
@@ -615,17 +615,16 @@ namespace CAN518
                             task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetCANCLOSEPACK), TimeSpan.FromSeconds(6), 3);
                             {
                                 netRcv = oc.ParseQueryRcvData(task, Cmd.GetCANCLOSEPACK);
-                                qp = new QueryParam() { cmd = Cmd.GetCANCLOSEPACK };
+                                qp = new QueryParam() { cmd = Cmd.CUSTOMFILT };
                                 if (netRcv.orderStatus == orderStatus.CommonRcv)
                                 {
                                     dtFrameListInfo.Rows.Clear();
                                     str = netRcv.paramData;
-                                    // A reply containing NULL means no user frames. It leaves the
-                                    // method at this point, and none of the later queries are
-                                    // sent.
+                                    // A reply containing NULL means no user frames: the list stays
+                                    // empty and the later queries are sent as usual.
                                     if (str.Contains("NULL"))
                                     {
-                                        return;
+                                        str = "";
                                     }
                                     // LF is stripped first, then the text is split on CR. Each
                                     // non-empty piece is "type,id".
@@ -688,7 +687,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetSOCKA_EN), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetSOCKA_EN);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetSOCKA_EN };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETA };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         chbSOCKA.Checked = (netRcv.paramData == cON);
@@ -710,7 +709,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetSOCKB_EN), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetSOCKB_EN);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetSOCKB_EN };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETB };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         chbSOCKB.Checked = (netRcv.paramData == cON);
@@ -731,7 +730,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetSK_TYPE), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetSK_TYPE);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetSK_TYPE };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETATYPE };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // The multicast selector is reset to item 0 first, so only a MULT reply
@@ -768,7 +767,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetSK_TYPEB), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetSK_TYPEB);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetSK_TYPEB };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETBTYPE };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         cmbUDPB.SelectedIndex = 0;
@@ -798,7 +797,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetSK_PARA), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetSK_PARA);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetSK_PARA };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETAPORT };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string[] sArray = netRcv.paramData.Split(COMMA);
@@ -823,7 +822,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetSK_PARAB), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetSK_PARAB);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetSK_PARAB };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETBPORT };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string[] sArray = netRcv.paramData.Split(COMMA);
@@ -847,7 +846,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetSK_SCON), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetSK_SCON);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetSK_SCON };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETASTL };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // Only the exact OFF text selects item 0; any other reply selects item 1.
@@ -870,7 +869,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetSK_SCONB), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetSK_SCONB);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetSK_SCONB };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETBSTL };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         if (netRcv.paramData == cOFF) { cmbShortLinkB.SelectedIndex = 0; }
@@ -892,7 +891,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetSK_CONTIM), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetSK_CONTIM);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetSK_CONTIM };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETASHTIM };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         txtTCshtime.Text = netRcv.paramData;
@@ -913,7 +912,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetSK_CONTIMB), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetSK_CONTIMB);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetSK_CONTIMB };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETBSHTIM };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         txtTCshtimeB.Text = netRcv.paramData;
@@ -935,7 +934,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetUDPDataFromType), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetUDPDataFromType);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetUDPDataFromType };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.NDATAFROM };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // Only the exact OFF text selects item 0; any other reply selects item 1.
@@ -958,7 +957,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetUDPDataFromTypeB), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetUDPDataFromTypeB);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetUDPDataFromTypeB };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.BDATAFROM };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         if (netRcv.paramData == cOFF) { cmbUdpdatafromB.SelectedIndex = 0; }
@@ -983,7 +982,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.Set_MAXConnectNum), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.Set_MAXConnectNum);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.Set_MAXConnectNum };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETATCNUM };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         txtTCnumber.Text = netRcv.paramData;
@@ -1004,7 +1003,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetTCP_KEEP), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetTCP_KEEP);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetTCP_KEEP };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SOCKETATTKTG };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         var str = netRcv.paramData;
@@ -1028,7 +1027,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.SET_TCP_MODETIME), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.SET_TCP_MODETIME);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.SET_TCP_MODETIME };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.RESPONSETMIE };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         txtRCTIM.Text = netRcv.paramData;
@@ -1049,7 +1048,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetHeartConfig), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetHeartConfig);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetHeartConfig };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.HEARTEN };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string str = netRcv.paramData;
@@ -1062,7 +1061,7 @@ namespace CAN518
                                 netRcv = oc.ParseQueryRcvData(task, Cmd.GetHeartType);
                                 // qp now refers to the type query, so the add after this block
                                 // records the type reply a second time, not the ON/OFF config.
-                                qp = new QueryParam() { cmd = Cmd.GetHeartType };
+                                qp = new QueryParam() { cmd = Cmd.HEART };
                                 if (netRcv.orderStatus == orderStatus.CommonRcv)
                                 {
                                     str = netRcv.paramData;
@@ -1117,7 +1116,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetHeartTime), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetHeartTime);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetHeartTime };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.HEARTTIME };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         txtHeartbeatTime.Text = netRcv.paramData;
@@ -1141,7 +1140,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetHeartData), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetHeartData);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetHeartData };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.HEARTDATA };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         var str = netRcv.paramData;
@@ -1171,7 +1170,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetHeartDataB), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetHeartDataB);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetHeartDataB };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.HEARTHEX };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         var str = netRcv.paramData;
@@ -1200,7 +1199,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetHeartCanFrame), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetHeartCanFrame);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetHeartCanFrame };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.HEARTCAN };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         var str = netRcv.paramData;
@@ -1249,7 +1248,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetASSID), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetASSID);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetASSID };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.REGTYPE };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         var str = netRcv.paramData;
@@ -1275,7 +1274,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetASENDTYPE), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetASENDTYPE);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetASENDTYPE };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.REGSETY };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         var str = netRcv.paramData;
@@ -1300,7 +1299,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetASID), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetASID);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetASID };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.REGDT };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         var str = netRcv.paramData;
@@ -1330,7 +1329,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetASIDB), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetASIDB);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetASIDB };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.REGHEX };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         var str = netRcv.paramData;
@@ -1357,7 +1356,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetRUNMODE), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetRUNMODE);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetRUNMODE };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.FRMTYP };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         var str = netRcv.paramData;
@@ -1392,7 +1391,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetPACKLIMIT), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetPACKLIMIT);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetPACKLIMIT };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.PACKINGSET };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // Reply order is packet length, then packet time.
@@ -1416,7 +1415,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetUDPSERACHNUM), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetUDPSERACHNUM);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetUDPSERACHNUM };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SUPPLEMENTARY };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // Any reply containing the OFF text selects No; everything else selects
@@ -1446,7 +1445,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetUDPSERACHTIME), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetUDPSERACHTIME);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetUDPSERACHTIME };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.RETRANSMISITIM };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         var str = netRcv.paramData;
@@ -1468,7 +1467,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetUDPSERACHKEY), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GetUDPSERACHKEY);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GetUDPSERACHKEY };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.SEARCHKEY };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         string[] sArray = netRcv.paramData.Split(COMMA);
@@ -1493,7 +1492,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GETMODBUSEN), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GETMODBUSEN);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GETMODBUSEN };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.MDBSENABLED };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // Only the exact ON text checks the enable radio.
@@ -1515,7 +1514,7 @@ namespace CAN518
                 task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GETMODBUSMOD), TimeSpan.FromSeconds(6), 3);
                 {
                     NetRcv netRcv = oc.ParseQueryRcvData(task, Cmd.GETMODBUSMOD);
-                    QueryParam qp = new QueryParam() { cmd = Cmd.GETMODBUSMOD };
+                    QueryParam qp = new QueryParam() { cmd = Cmd.MDBSMOD };
                     if (netRcv.orderStatus == orderStatus.CommonRcv)
                     {
                         // The Modbus mode is read against rbSerial and rbNet, which the work-mode

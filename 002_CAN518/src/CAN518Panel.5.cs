@@ -111,6 +111,7 @@ namespace CAN518
                 var sendBytes = Encoding.UTF8.GetBytes(sendMsg);
                 
                 // 在网络层次初始化
+                if (!CheckDevNotNull()) return;
                 udpSocketDeviceManager.InitConnector(IPAddress.Parse(CurrentDev.LocalIP), LocalPort,
                         IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
 

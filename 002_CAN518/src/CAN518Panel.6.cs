@@ -54,16 +54,17 @@ namespace CAN518
                                 BeginInvoke(new Action(() =>
                                 {
                                     string sValue;
-                                    // A SETDEF reply carries no parameter to cache. It only logs
-                                    // success, and only when no parameter failed during the set.
-                                    if (qTemp.ordercmd != Cmd.SETDEF)
+                                    // The reply to the final SAVE carries no parameter to cache. It
+                                    // only logs success, and only when no parameter failed during
+                                    // the set.
+                                    if (qTemp.ordercmd != Cmd.SAVE)
                                     {
                                         var tempPar = new QueryParam();
                                         string sParam = "";
                                         // The value is whatever follows "+CMD:" in the reply. For
                                         // example, a VER reply of "+VER:V1.0.3" yields "V1.0.3".
                                         sParam = ParseQueryRcv(sRcv, "+" + qTemp.ordercmd.ToString() + ":");
-                                        tempPar.cmd = qTemp.ordercmd;
+                                        tempPar.cmd = SetNames.ContainsKey(qTemp.ordercmd) ? SetNames[qTemp.ordercmd] : qTemp.ordercmd;
                                         tempPar.param = sParam;
                                         // Each successful query adds a new entry to
                                         // publicFun.lisqueryParams. A save later looks up the
@@ -78,7 +79,7 @@ namespace CAN518
                                         }
                                     }
                                     // sValue is parsed again the same way for every command,
-                                    // including SETDEF, so the switch below always sees the
+                                    // including SAVE, so the switch below always sees the
                                     // trimmed parameter text.
                                     sValue = ParseQueryRcv(sRcv, "+" + qTemp.ordercmd.ToString() + ":");
                                     switch (qTemp.ordercmd)

@@ -25,8 +25,8 @@ namespace CAN518
     {
         /// <summary>
         /// This recomputes the data-phase figures only when all three timing fields are filled in.
-        /// Empty input leaves the previous result in place. The baud result goes to txtRadomBaud,
-        /// while the CAN FD branch below writes data-phase results to txtRandomData.
+        /// Empty input leaves the previous result in place. The baud result goes to txtRandomData
+        /// and the sample point to txtSMPD, as in the CAN FD branch below.
         /// </summary>
         private void txtBS1D_Validated(object sender, EventArgs e)
         {
@@ -44,7 +44,7 @@ namespace CAN518
                 // text.
                 calcbaud = 60000 / ((Bs1 + 2 + Bs2 + 1) * (Brp + 1)); //取整
                 Math.Floor(calcbaud);
-                txtRadomBaud.Text = Math.Floor(calcbaud).ToString();
+                txtRandomData.Text = Math.Floor(calcbaud).ToString();
 
                 //计算采样点
                 double result;
@@ -52,7 +52,7 @@ namespace CAN518
                 // Bs2=2 that is 15 / 18 = 83.33%.
                 result = ((Bs1 + 2) / (Bs1 + 2 + (Bs2 + 1))) * 100;
                 Math.Round(result, 2);//保留两位小数
-                txtSMPZ.Text = Math.Round(result, 2) + "%";
+                txtSMPD.Text = Math.Round(result, 2) + "%";
             }
         }
 
@@ -304,6 +304,8 @@ namespace CAN518
             {
                 if (ConnectConfig.Instance.Type == ConnectType.UDP)
                 {
+                    if (CheckDevNotNull() == false) return;
+                    udpSocketDeviceManager.InitConnector(System.Net.IPAddress.Parse(CurrentDev.LocalIP), LocalPort, System.Net.IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
                     byte[] result = await udpSocketDeviceManager.SendWaitRecv(oc.NetSet(Cmd.ReportDelete, "0"), TimeSpan.FromSeconds(6), 3);
                     NetRcv netRcv = oc.ParseSetRcvData(result);
                     if (netRcv.orderStatus == orderStatus.Complete)
@@ -378,6 +380,8 @@ namespace CAN518
             {
                 if (ConnectConfig.Instance.Type == ConnectType.UDP)
                 {
+                    if (CheckDevNotNull() == false) return;
+                    udpSocketDeviceManager.InitConnector(System.Net.IPAddress.Parse(CurrentDev.LocalIP), LocalPort, System.Net.IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
                     byte[] result = await udpSocketDeviceManager.SendWaitRecv(oc.NetSet(Cmd.ReportRcvDelete, "0"), TimeSpan.FromSeconds(6), 3);
                     NetRcv netRcv = oc.ParseSetRcvData(result);
                     if (netRcv.orderStatus == orderStatus.Complete)

@@ -31,14 +31,16 @@ namespace CAN518
       {
         // In serial mode the four counts are only queued, and the timer tick is invoked directly
         // to start sending. Replies are handled outside this method.
-        oc.AddQuery(Cmd.SendReportCount);
-        oc.AddQuery(Cmd.SendVarCount);
-        oc.AddQuery(Cmd.RcvReportCount);
-        oc.AddQuery(Cmd.RcvVarCount);
+        oc.AddQuery(Cmd.MBSRPTCNT);
+        oc.AddQuery(Cmd.MBSVAR);
+        oc.AddQuery(Cmd.MBMRPTCNT);
+        oc.AddQuery(Cmd.MBMVAR);
         tmrSendTimer_Tick(null, null);
       }
       else if(ConnectConfig.Instance.Type == ConnectType.Net)
       {
+        if (!CheckDevNotNull()) return;
+        udpSocketDeviceManager.InitConnector(System.Net.IPAddress.Parse(CurrentDev.LocalIP), LocalPort, System.Net.IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
         #region 发送组帧配置
         {
           // Each request waits 6 seconds and is tried up to 3 times, so one unanswered command can
@@ -508,6 +510,11 @@ namespace CAN518
 
     private async void btnModbusSet_Click(object sender, EventArgs e)
     {
+      if (ConnectConfig.Instance.Type == ConnectType.Net)
+      {
+        if (!CheckDevNotNull()) return;
+        udpSocketDeviceManager.InitConnector(System.Net.IPAddress.Parse(CurrentDev.LocalIP), LocalPort, System.Net.IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
+      }
       if (tabReport.SelectedTab == tabSend)
       {
         // The master rows are written before their detail rows, and the two steps run one after

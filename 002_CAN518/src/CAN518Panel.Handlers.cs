@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using ContentCore;
@@ -18,6 +19,28 @@ namespace CAN518
     {
         /// <summary>Field separator of the device's list values, e.g. "NDTF,123".</summary>
         private const char COMMA = ',';
+
+        /// <summary>
+        /// The set command of each serial read: PerformParseOrder caches a reply under it, so
+        /// SetParam's lookups (by set command) find the value read.
+        /// </summary>
+        private static readonly Dictionary<Cmd, Cmd> SetNames = new Dictionary<Cmd, Cmd>
+        {
+            { Cmd.ETHPRTMD, Cmd.VALUE }, { Cmd.ETHUT, Cmd.VALUE1 }, { Cmd.CANFD, Cmd.VALUE2 }, { Cmd.CANBAU, Cmd.VALUE3 },
+            { Cmd.BAUDADVCFG, Cmd.VALUE12 }, { Cmd.DBAUDADVCFG, Cmd.VALUE13 }, { Cmd.UART, Cmd.VALUE14 }, { Cmd.IPADDR, Cmd.VALUE15 },
+            { Cmd.DNS, Cmd.VALUE16 }, { Cmd.TRDIR, Cmd.VALUE17 }, { Cmd.TMODE, Cmd.VALUE18 }, { Cmd.MIDFTEN, Cmd.VALUE19 },
+            { Cmd.MARK, Cmd.VALUE20 }, { Cmd.MDHASH, Cmd.VALUE21 }, { Cmd.PLIDLT, Cmd.VALUE22 }, { Cmd.PLIDCFG, Cmd.CUSTOMFILT },
+            { Cmd.PSLEN, Cmd.PACKLEN }, { Cmd.SOCKA, Cmd.SOCKETA }, { Cmd.SOCKB, Cmd.SOCKETB }, { Cmd.NETPA, Cmd.SOCKETATYPE },
+            { Cmd.NETPB, Cmd.SOCKETBTYPE }, { Cmd.SOCKAPT, Cmd.SOCKETAPORT }, { Cmd.SOCKBPT, Cmd.SOCKETBPORT },
+            { Cmd.SOCKAOTEN, Cmd.SOCKETASTL }, { Cmd.SOCKBOTEN, Cmd.SOCKETBSTL }, { Cmd.SOCKAOTTM, Cmd.SOCKETASHTIM },
+            { Cmd.SOCKBOTTM, Cmd.SOCKETBSHTIM }, { Cmd.UDPIPEN, Cmd.NDATAFROM }, { Cmd.UDPIPENB, Cmd.BDATAFROM },
+            { Cmd.SOCKASL, Cmd.SOCKETATCNUM }, { Cmd.SOCKASLTP, Cmd.SOCKETATTKTG }, { Cmd.TCRCTIM, Cmd.RESPONSETMIE },
+            { Cmd.DETEN, Cmd.HEARTEN }, { Cmd.DETMOD, Cmd.HEART }, { Cmd.DETIM, Cmd.HEARTTIME }, { Cmd.DETDT, Cmd.HEARTDATA },
+            { Cmd.DETDT1, Cmd.HEARTHEX }, { Cmd.DETCAN, Cmd.HEARTCAN }, { Cmd.REGEN, Cmd.REGTYPE }, { Cmd.REGM, Cmd.REGSETY },
+            { Cmd.REGDT1, Cmd.REGHEX }, { Cmd.CANWKMOD, Cmd.FRMTYP }, { Cmd.CANPACLEN, Cmd.PACKINGSET },
+            { Cmd.CANPACPLEN, Cmd.SUPPLEMENTARY }, { Cmd.TDTIM, Cmd.RETRANSMISITIM }, { Cmd.NOTEN, Cmd.SEARCHKEY },
+            { Cmd.MBSEN, Cmd.MDBSENABLED }, { Cmd.MBSMOD, Cmd.MDBSMOD }
+        };
 
         #region Load and serial queue
         private void LG210PanelNew_Load(object sender, EventArgs e)
@@ -143,6 +166,34 @@ namespace CAN518
         private void gp_MouseClick(object sender, MouseEventArgs e)
         {
             logger.Trace("", TraceType.StatusUpdate);
+        }
+        #endregion
+
+        #region Tab pages
+        /// <summary>Brings back a page hidden by DeletePage (htPages holds the hidden pages).</summary>
+        public void AddPage(string strName)
+        {
+            TabPage page = (TabPage)htPages[strName];
+            htPages.Remove(strName);
+            if (page != null)
+            {
+                tabConn.TabPages.Add(page);
+            }
+        }
+
+        /// <summary>Hides the page named strName and keeps it in htPages for AddPage.</summary>
+        public void DeletePage(string strName)
+        {
+            foreach (TabPage tb in tabConn.TabPages)
+            {
+                if (tb.Name == strName)
+                {
+                    // Removing changes the collection, so the loop stops here.
+                    tabConn.TabPages.Remove(tb);
+                    htPages[strName] = tb;
+                    break;
+                }
+            }
         }
         #endregion
 

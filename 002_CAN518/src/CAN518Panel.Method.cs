@@ -34,7 +34,8 @@ namespace CAN518
             // never leaves the panel marked as busy.
             CheckFormat();
             // setFlag stays true for the whole async run. It is cleared after the save command on
-            // the network path, when the serial queue is empty, or in the catch block.
+            // the network path, when the serial queue is empty, by an early return, or in the catch
+            // block.
             setFlag = true;
 
 
@@ -205,7 +206,7 @@ namespace CAN518
                             }
 
                             //滤波器设置
-                            if (itemP.param.Substring(itemP.param.Length - 4) == strSetValue.Substring(strSetValue.Length - 4))
+                            if (itemP != null && itemP.param.Substring(itemP.param.Length - 4) == strSetValue.Substring(strSetValue.Length - 4))
                             {
                                 // The same VALUE20 command also carries the frame-tail settings in
                                 // protocol mode further down. A later send of VALUE20 replaces
@@ -238,6 +239,7 @@ namespace CAN518
                             if (string.IsNullOrEmpty(txtBS1.Text) || string.IsNullOrEmpty(txtBS2.Text) || string.IsNullOrEmpty(txtBRP.Text) || string.IsNullOrEmpty(txtSJW.Text))
                             {
                                 logger.Trace(LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_BS") + LanguageManager.Instance.getLocaltionStr("ControlNull"), TraceType.Warn);
+                                setFlag = false;
                                 return;
                             }
                             strSetValue = string.Format("{0},{1},{2},{3}", txtBS1.Text, txtBS2.Text, txtBRP.Text, txtSJW.Text);
@@ -349,7 +351,7 @@ namespace CAN518
                             }
 
                             //滤波器设置
-                            if (itemP.param.Substring(itemP.param.Length - 4) == strSetValue.Substring(strSetValue.Length - 4))
+                            if (itemP != null && itemP.param.Substring(itemP.param.Length - 4) == strSetValue.Substring(strSetValue.Length - 4))
                             {
                                 strSetValue = "0,2";
                                 e = await udpSocketDeviceManager.SendWaitRecv(oc.NetSet(Cmd.VALUE20, strSetValue), TimeSpan.FromSeconds(6), 3);
@@ -377,6 +379,7 @@ namespace CAN518
                             if (string.IsNullOrEmpty(txtBS1Z.Text) || string.IsNullOrEmpty(txtBS2Z.Text) || string.IsNullOrEmpty(txtBRPZ.Text) || string.IsNullOrEmpty(txtSJWZ.Text))
                             {
                                 logger.Trace(LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_BS") + LanguageManager.Instance.getLocaltionStr("ControlNull"), TraceType.Warn);
+                                setFlag = false;
                                 return;
                             }
                             strSetValue = string.Format("{0},{1},{2},{3}", txtBS1Z.Text, txtBS2Z.Text, txtBRPZ.Text, txtSJWZ.Text);
@@ -408,6 +411,7 @@ namespace CAN518
                         if (string.IsNullOrEmpty(txtBS1D.Text) || string.IsNullOrEmpty(txtBS2D.Text) || string.IsNullOrEmpty(txtBRPD.Text) || string.IsNullOrEmpty(txtSJWD.Text))
                         {
                             logger.Trace(LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_BS") + LanguageManager.Instance.getLocaltionStr("ControlNull"), TraceType.Warn);
+                            setFlag = false;
                             return;
                         }
                         strSetValue = string.Format("{0},{1},{2},{3}", txtBS1D.Text, txtBS2D.Text, txtBRPD.Text, txtSJWD.Text);
@@ -444,6 +448,7 @@ namespace CAN518
                     if (string.IsNullOrEmpty(((Control)txtStaticIP).Text) || string.IsNullOrEmpty(((Control)txtSubnetMask).Text) || string.IsNullOrEmpty(((Control)txtGateWayAddr).Text))
                     {
                         logger.Trace(LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_WANN") + LanguageManager.Instance.getLocaltionStr("ControlNull"), TraceType.Warn);
+                        setFlag = false;
                         return;
                     }
                     if (cmbIPAddrType.SelectedIndex == 0)
@@ -754,9 +759,10 @@ namespace CAN518
                     {
                         // ToTable with distinct true keeps one row for each Type and ID pair, so
                         // duplicate filter rows are sent once. It also replaces dtFrameListInfo
-                        // with the reduced table.
+                        // with the reduced table, which the grid is bound to again.
                         DataView dv = new DataView(dtFrameListInfo);
                         dtFrameListInfo = dv.ToTable(true, "Type", "ID");
+                        RefreshDataTable();
                         for (int i = 0; i < dtFrameListInfo.Rows.Count; i++)
                         {
                             string strType = dtFrameListInfo.Rows[i]["Type"].ToString();
@@ -2082,6 +2088,7 @@ namespace CAN518
                     if (publicFun.lisqueryParams.Count == 0)
                     {
                         MyMessageBox.Show(this, LanguageManager.Instance.getLocaltionStr("ParamsNoRead"), "CAN FD ETH RS232/RS485 Converter");
+                        setFlag = false;
                         return;
                     }
 
@@ -2153,9 +2160,9 @@ namespace CAN518
                         {
                             oc.AddSave(Cmd.VALUE3, strSetValue);
                             // This is the same frame-type test as on the network path, but item is
-                            // the cached VALUE3 read before queuing. A null item or a value
+                            // the cached VALUE3 read before queuing. A null item skips it; a value
                             // shorter than four characters throws into the catch.
-                            if (item.param.Substring(item.param.Length - 4) == strSetValue.Substring(strSetValue.Length - 4))
+                            if (item != null && item.param.Substring(item.param.Length - 4) == strSetValue.Substring(strSetValue.Length - 4))
                             {
                                 oc.AddSave(Cmd.VALUE20, "0,2");
                             }
@@ -2166,6 +2173,7 @@ namespace CAN518
                             if (string.IsNullOrEmpty(txtBS1.Text) || string.IsNullOrEmpty(txtBS2.Text) || string.IsNullOrEmpty(txtBRP.Text) || string.IsNullOrEmpty(txtSJW.Text))
                             {
                                 logger.Trace(LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_BS") + LanguageManager.Instance.getLocaltionStr("ControlNull"), TraceType.Warn);
+                                setFlag = false;
                                 return;
                             }
                             strSetValue = string.Format("{0},{1},{2},{3}", txtBS1.Text, txtBS2.Text, txtBRP.Text, txtSJW.Text);
@@ -2215,7 +2223,7 @@ namespace CAN518
                         if (ConnectConfig.Instance.Type == ConnectType.SERIAL)
                         {
                             oc.AddSave(Cmd.VALUE3, strSetValue);
-                            if (item.param.Substring(item.param.Length - 4) == strSetValue.Substring(strSetValue.Length - 4))
+                            if (item != null && item.param.Substring(item.param.Length - 4) == strSetValue.Substring(strSetValue.Length - 4))
                             {
                                 oc.AddSave(Cmd.VALUE20, "0,2");
                             }
@@ -2229,6 +2237,7 @@ namespace CAN518
                             if (string.IsNullOrEmpty(txtBS1Z.Text) || string.IsNullOrEmpty(txtBS2Z.Text) || string.IsNullOrEmpty(txtBRPZ.Text) || string.IsNullOrEmpty(txtSJWZ.Text))
                             {
                                 logger.Trace(LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_BS") + LanguageManager.Instance.getLocaltionStr("ControlNull"), TraceType.Warn);
+                                setFlag = false;
                                 return;
                             }
                             strSetValue = string.Format("{0},{1},{2},{3}", txtBS1Z.Text, txtBS2Z.Text, txtBRPZ.Text, txtSJWZ.Text);
@@ -2242,6 +2251,7 @@ namespace CAN518
                         if (string.IsNullOrEmpty(txtBS1D.Text) || string.IsNullOrEmpty(txtBS2D.Text) || string.IsNullOrEmpty(txtBRPD.Text) || string.IsNullOrEmpty(txtSJWD.Text))
                         {
                             logger.Trace(LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_BS") + LanguageManager.Instance.getLocaltionStr("ControlNull"), TraceType.Warn);
+                            setFlag = false;
                             return;
                         }
                         strSetValue = string.Format("{0},{1},{2},{3}", txtBS1D.Text, txtBS2D.Text, txtBRPD.Text, txtSJWD.Text);
@@ -2434,6 +2444,7 @@ namespace CAN518
                     {
                         DataView dv = new DataView(dtFrameListInfo);
                         dtFrameListInfo = dv.ToTable(true, "Type", "ID");
+                        RefreshDataTable();
                         for (int i = 0; i < dtFrameListInfo.Rows.Count; i++)
                         {
                             string strType = dtFrameListInfo.Rows[i]["Type"].ToString();
@@ -3044,6 +3055,8 @@ namespace CAN518
                         setFlag = false;
                     }
                 }
+                else
+                    setFlag = false;
             }
             catch
             {

@@ -36,6 +36,7 @@ namespace GatewaySim
         private readonly Dictionary<string, string[]> values = new Dictionary<string, string[]>();
         private readonly Dictionary<string, ListParam> lists = new Dictionary<string, ListParam>();
         private readonly HashSet<string> commands = new HashSet<string>();
+        private readonly HashSet<string[]> padded = new HashSet<string[]>();
         private string[] identity;
         private string[] search;
         private UdpClient udp;
@@ -136,6 +137,8 @@ namespace GatewaySim
             string[] cell;
             if (values.TryGetValue(name, out cell))
             {
+                if (padded.Contains(cell) && value.Split(',').Length < cell[0].Split(',').Length)
+                    value = string.Join(",", value.Split(',').Concat(cell[0].Split(',').Skip(value.Split(',').Length)));
                 bool searchChanged = cell == search && value != cell[0];
                 cell[0] = value;
                 if (searchChanged)
@@ -257,7 +260,8 @@ namespace GatewaySim
         }
 
         /// <summary>
-        /// Reads the model's table. Lines: "param NAMES = value", "search NAMES = port,keyword",
+        /// Reads the model's table. Lines: "param NAMES = value", "padded NAMES = value" (a set with
+        /// fewer comma fields keeps the stored value's trailing fields), "search NAMES = port,keyword",
         /// "identity = MAC,DevName,Ver", "command NAMES",
         /// "list read=NAMES add=NAMES delete=NAMES" (a list of entries, "NULL" when empty) and
         /// "table ID keys=N [parent=ID] read=NAMES write=NAMES delete=NAMES" (rows keyed by their first N fields).
@@ -282,10 +286,13 @@ namespace GatewaySim
                         identity = rest.TrimStart('=').Trim().Split(',');
                         break;
                     case "param":
+                    case "padded":
                     case "search":
                         string[] cell = { value };
                         foreach (string name in names.Split('|'))
                             values[name] = cell;
+                        if (kind == "padded")
+                            padded.Add(cell);
                         if (kind == "search")
                             search = cell;
                         break;

@@ -1,0 +1,515 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CAN518;
+using ConfigTool;
+using ContentCore.Models;
+using ContentCore.Util;
+using GatewaySim;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>CAN518's jobs, driven through the main window against the gateway stand-in (UDP on loopback, serial over a pty pair).</summary>
+    public class Can518Tests : IDisposable
+    {
+        private Gateway gateway;
+        private SerialPair pair;
+
+        public Can518Tests()
+        {
+            publicFun.lisqueryParams.Clear();
+            OrderCmd.lisSendOrders.Clear();
+            CAN518Panel.queryFlag = CAN518Panel.setFlag = false;
+            CAN518Panel.CurrentDev = null;
+        }
+
+        private void Start(bool serial = false, string table = null)
+        {
+            if (serial)
+                pair = new SerialPair();
+            gateway = new Gateway(new Options
+            {
+                Model = "CAN518",
+                TablePath = table,
+                UdpPort = IPAndPortHelper.GetFirstAvailablePort(21000),
+                SearchPort = Ui.SearchPort,
+                Keyword = OperateIniFile.ReadInIPara("Search", "Keyword"),
+                SerialPath = serial ? pair.Device : null
+            });
+            gateway.Start();
+        }
+
+        public void Dispose()
+        {
+            if (gateway != null)
+                gateway.Dispose();
+            if (pair != null)
+                pair.Dispose();
+        }
+
+        private static MainForm Open(bool serial)
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            form.cmbModel.SelectedItem = "CAN518";
+            form.rbSerial.Checked = serial;
+            Ui.WaitFor(() => form.Panel is CAN518Panel && form.Panel.IsHandleCreated, what: "panel shown");
+            return form;
+        }
+
+        /// <summary>The main window with the CAN518 panel, its gateway searched and picked.</summary>
+        private MainForm Connected(string table = null)
+        {
+            Start(false, table);
+            MainForm form = Open(false);
+            form.btnSearch.PerformClick();
+            DataGridView devices = Get<DataGridView>(form, "dgv_devices");
+            Ui.WaitFor(() => devices.Rows.Cast<DataGridViewRow>().Any(r => "CAN518".Equals(r.Cells["DeviceName"].Value)), what: "device found");
+            Ui.WaitFor(() => !Ui.Get<bool>(form.Panel, "isSearch"), what: "search end");
+            Pick(form);
+            form.btnConnect.PerformClick();
+            return form;
+        }
+
+        private static void Pick(MainForm form)
+        {
+            DataGridView devices = Get<DataGridView>(form, "dgv_devices");
+            // Another model's stand-in may answer the same search.
+            devices.CurrentCell = devices.Rows.Cast<DataGridViewRow>().First(r => "CAN518".Equals(r.Cells["DeviceName"].Value)).Cells[0];
+            Ui.Call(form.Panel, "dgv_devices_CellMouseUp", devices, null);
+            Assert.NotNull(CAN518Panel.CurrentDev);
+        }
+
+        /// <summary>The main window with the CAN518 panel in serial connection, its port open.</summary>
+        private MainForm PortOpen()
+        {
+            Start(true);
+            MainForm form = Open(true);
+            form.txtPortName.Text = pair.Port;
+            form.btnOpenPort.PerformClick();
+            Assert.Equal(ConnectType.COM, ConnectConfig.Instance.Type);
+            return form;
+        }
+
+        private static void ReadAll(MainForm form)
+        {
+            form.btnRead.PerformClick();
+            Ui.WaitFor(() => !CAN518Panel.queryFlag, 60000, "read end");
+        }
+
+        private static void WriteAll(MainForm form)
+        {
+            form.btnWrite.PerformClick();
+            Ui.WaitFor(() => !CAN518Panel.setFlag, 60000, "write end");
+        }
+
+        private static T Get<T>(MainForm form, string name)
+        {
+            return Ui.Get<T>(form.Panel, name);
+        }
+
+        /// <summary>Clicks a panel button on its tab page and lets its exchanges finish.</summary>
+        private static void Click(MainForm form, string button, int ms = 400)
+        {
+            Button target = Get<Button>(form, button);
+            Get<TabControl>(form, "tabConn").SelectedTab = Ui.Page(target);
+            target.PerformClick();
+            Ui.Pump(ms);
+        }
+
+        /// <summary>Changes values on several tabs (interface, conversion, server, Modbus).</summary>
+        private static void ChangeValues(MainForm form)
+        {
+            Get<ComboBox>(form, "cmbCANBaud").Text = "250K";
+            Get<ComboBox>(form, "cmbFrameType").SelectedIndex = 1;
+            Get<Control>(form, "txtStaticIP").Text = "192.0.2.9";
+            Get<ComboBox>(form, "cmbTRDIR").SelectedIndex = 1;
+            Get<TextBox>(form, "txtServerIp").Text = "192.0.2.55";
+            Get<ComboBox>(form, "cmbHeartbeatEn").SelectedIndex = 2;
+            Get<TextBox>(form, "txtRSTIM").Text = "7200";
+            Get<RadioButton>(form, "rbMDBSENOFF").Checked = true;
+        }
+
+        private void AssertChangedValuesHeld()
+        {
+            Assert.Equal("250,0,EDTF", gateway["VALUE3"]);
+            Assert.Equal("STATIC,192.0.2.9,255.255.255.0,192.0.2.1", gateway["VALUE15"]);
+            Assert.Equal("CAN-NET", gateway["VALUE17"]);
+            Assert.Equal("TCPC,192.0.2.55,8234", gateway["SOCKETATYPE"]);
+            Assert.Equal("UART", gateway["HEART"]);
+            Assert.Equal("7200", gateway["RETRANSMISITIM"]);
+            Assert.Equal("OFF", gateway["MDBSENABLED"]);
+        }
+
+        /// <summary>Scrambles the changed fields, reads, and checks the values read back.</summary>
+        private static void AssertChangedValuesReadBack(MainForm form)
+        {
+            Get<ComboBox>(form, "cmbCANBaud").Text = "1000K";
+            Get<TextBox>(form, "txtServerIp").Text = "";
+            Get<TextBox>(form, "txtRSTIM").Text = "";
+            Get<RadioButton>(form, "rbMDBSENON").Checked = true;
+            ReadAll(form);
+            Assert.Equal("250K", Get<ComboBox>(form, "cmbCANBaud").Text);
+            Assert.Equal(1, Get<ComboBox>(form, "cmbFrameType").SelectedIndex);
+            Assert.Equal("192.0.2.9", Get<Control>(form, "txtStaticIP").Text);
+            Assert.Equal(1, Get<ComboBox>(form, "cmbTRDIR").SelectedIndex);
+            Assert.Equal("192.0.2.55", Get<TextBox>(form, "txtServerIp").Text);
+            Assert.Equal(2, Get<ComboBox>(form, "cmbHeartbeatEn").SelectedIndex);
+            Assert.Equal("7200", Get<TextBox>(form, "txtRSTIM").Text);
+            Assert.False(Get<RadioButton>(form, "rbMDBSENON").Checked);
+        }
+
+        [Fact]
+        public void SearchPickAndRead_FillsEveryTab()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                gateway.Handle("AT+SendReportCfg=1,1,Rep1,NDTF,123,0,8,0,0,NDTF,1000");
+                ReadAll(form);
+                Assert.Contains("CAN FD ETH RS232/RS485 Converter", Get<TextBox>(form, "txtProductVer").Text);
+                Assert.Equal("500K", Get<ComboBox>(form, "cmbCANBaud").Text);
+                Assert.Equal("7", Get<TextBox>(form, "txtBS1").Text);
+                Assert.Equal("192.0.2.8", Get<Control>(form, "txtStaticIP").Text);
+                Assert.True(Get<CheckBox>(form, "cbMSGID").Checked);
+                Assert.Equal("192.0.2.100", Get<TextBox>(form, "txtServerIp").Text);
+                Assert.Equal("heartbeat", Get<TextBox>(form, "txtHeartbeatData").Text);
+                Assert.Equal(OperateIniFile.ReadInIPara("Search", "Keyword"), Get<TextBox>(form, "txtKeyWord").Text);
+                Assert.Equal("Rep1", Get<System.Data.DataTable>(form, "SendmasterTable").Rows[0]["ReportName"]);
+            });
+        }
+
+        [Fact]
+        public void WriteAll_StoresTheChangedValuesAndReadsThemBack()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                ReadAll(form);
+                ChangeValues(form);
+                WriteAll(form);
+                AssertChangedValuesHeld();
+                // A write forgets the picked device.
+                Pick(form);
+                AssertChangedValuesReadBack(form);
+            });
+        }
+
+        [Fact]
+        public void WriteAll_SendsOnlyWhatDiffersFromTheValuesRead()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                ReadAll(form);
+                gateway.Handle("AT+RESPONSETMIE=99");
+                Get<TextBox>(form, "txtRSTIM").Text = "7200";
+                WriteAll(form);
+                Assert.Equal("7200", gateway["RETRANSMISITIM"]);
+                // The reconnect time on the form equals the one read, so it is not sent again.
+                Assert.Equal("99", gateway["RESPONSETMIE"]);
+            });
+        }
+
+        [Fact]
+        public void Serial_OpenReadWriteReadBackClose()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = PortOpen();
+                ReadAll(form);
+                Assert.Contains("CAN FD ETH RS232/RS485 Converter", Get<TextBox>(form, "txtProductVer").Text);
+                Assert.Equal("RS232", Get<ComboBox>(form, "cmbUARTRS").Text);
+                ChangeValues(form);
+                WriteAll(form);
+                Assert.Contains("参数设置成功", form.txtLog.Text);
+                AssertChangedValuesHeld();
+                AssertChangedValuesReadBack(form);
+                form.btnClosePort.PerformClick();
+                Assert.False(ContentCore.Communication.CommandSender.Instance.IsOpen);
+                Assert.Equal(ConnectType.NULL, ConnectConfig.Instance.Type);
+            });
+        }
+
+        [Fact]
+        public void Panel_OpensInNetworkAndInSerialConnection()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open(false);
+                Assert.Equal(new[] { "tbInfoAll", "tb_InterfaceSet", "tb_TransforSet", "tb_ServerSet", "tb_modbus" },
+                    Get<TabControl>(form, "tabConn").TabPages.Cast<TabPage>().Select(p => p.Name));
+                Assert.True(Get<DataGridView>(form, "dgv_devices").Visible);
+                form.rbSerial.Checked = true;
+                Assert.Equal(5, Get<TabControl>(form, "tabConn").TabCount);
+                Assert.False(Get<DataGridView>(form, "dgv_devices").Visible);
+                Get<TabControl>(form, "tabConn").SelectedTab = Ui.Page(Get<GroupBox>(form, "groupBox9"));
+                Assert.True(Get<GroupBox>(form, "groupBox9").Visible);
+            });
+        }
+
+        [Fact]
+        public void FilterList_QueryAddWriteDeleteClear()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                gateway.Handle("AT+VALUE22=USER");
+                gateway.Handle("AT+CUSTOMFILT=EDTF,1ABC");
+                ReadAll(form);
+                DataGridView grid = Get<DataGridView>(form, "dgvADDLIST");
+                Assert.True(Get<Panel>(form, "pnlADDLIST").Enabled);
+                Assert.Equal(1, grid.Rows.Count);
+
+                Click(form, "btnAdd");
+                grid.Rows[1].Cells[0].Value = "标准帧";
+                grid.Rows[1].Cells[1].Value = "123";
+                Click(form, "btnSet");
+                Assert.Equal(new[] { "EDTF,1ABC", "NDTF,123" }, gateway.Rows("CUSTOMFILT"));
+
+                gateway.Handle("AT+CUSTOMFILT=NDTF,7FF");
+                Click(form, "btnQuery");
+                Assert.Equal(3, grid.Rows.Count);
+                Assert.Equal("扩展帧", grid.Rows[0].Cells[0].Value);
+
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                Click(form, "btnDelete");
+                Assert.Equal(new[] { "EDTF,1ABC", "NDTF,7FF" }, gateway.Rows("CUSTOMFILT"));
+                Assert.Equal(2, grid.Rows.Count);
+
+                Click(form, "btnClear");
+                Assert.Empty(gateway.Rows("CUSTOMFILT"));
+                Assert.Equal(0, grid.Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void ModbusTables_AddEditWriteQueryDeleteRowDeleteAll()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                var reports = Get<System.Data.DataTable>(form, "SendmasterTable");
+                var variables = Get<System.Data.DataTable>(form, "SenddetailTable");
+                Get<TabControl>(form, "tabReport").SelectedTab = Get<TabPage>(form, "tabSend");
+                Click(form, "btnAddReport", 0);
+                DataGridView masterGrid = Get<DataGridView>(form, "SendmasterDataGridView");
+                masterGrid.CurrentCell = masterGrid.Rows[0].Cells[1];
+                Click(form, "btnAddVar", 0);
+                Assert.Equal(1, variables.Rows.Count);
+
+                // An invalid slave address is reset to 1 and the reason logged.
+                reports.Rows[0]["SlaveAddr"] = "300";
+                reports.Rows[0]["ReportName"] = "Rep1";
+                variables.Rows[0]["RegisterAddr"] = "5";
+                Assert.Equal("1", reports.Rows[0]["SlaveAddr"].ToString());
+                Assert.Contains("从机地址必须在 1-255 之间", form.txtLog.Text);
+
+                Click(form, "btnModbusSet");
+                Assert.Equal(new[] { "1,1,Rep1,NDTF,1,0,8,0,1,NDTF,1000" }, gateway.Rows("SendReportCfg"));
+                Assert.Equal(new[] { "1,1,var01,1,0,3,5,1" }, gateway.Rows("SendVarCfg"));
+
+                gateway.Handle("AT+RcvReportCfg=2,Rx2,100,EDTF,3");
+                gateway.Handle("AT+RcvVarCfg=2,1,v1,2,0,3,7");
+                Click(form, "btnModbusQuery");
+                Assert.Equal("Rep1", reports.Rows[0]["ReportName"]);
+                Assert.Equal(1, variables.Rows.Count);
+                Assert.Equal("Rx2", Get<System.Data.DataTable>(form, "RcvmasterTable").Rows[0]["ReportName"]);
+                Assert.Equal("WORD", Get<System.Data.DataTable>(form, "RcvdetailTable").Rows[0]["DataSize"]);
+
+                // The handlers behind the grid's delete button and the delete-all button once confirmed.
+                Ui.Call(form.Panel, "DeleteSendDetailRow", 0);
+                Ui.Pump(300);
+                Assert.Empty(gateway.Rows("SendVarCfg"));
+                Assert.Equal(0, variables.Rows.Count);
+                Ui.Call(form.Panel, "DeleteRcvMasterRow", -1);
+                Ui.Pump(300);
+                Assert.Empty(gateway.Rows("RcvReportCfg"));
+                Assert.Empty(gateway.Rows("RcvVarCfg"));
+                Assert.Equal(0, Get<System.Data.DataTable>(form, "RcvmasterTable").Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void TypedCommand_OverUdp_AsTextAndAsHex_LogsTheReply()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                form.txtCommand.Text = "AT+SN?";
+                form.btnSend.PerformClick();
+                Ui.WaitFor(() => form.txtLog.Text.Contains("+SN:0518000001"), what: "text reply");
+                form.txtCommand.Text = "41542B4641573F";
+                form.chkHex.Checked = true;
+                form.btnSend.PerformClick();
+                Ui.WaitFor(() => form.txtLog.Text.Contains("+ERR:1"), what: "ERR reply to AT+FAW?");
+            });
+        }
+
+        [Fact]
+        public void TypedCommand_OverUdpWithoutAPickedDevice_AsksForOne()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open(false);
+                form.txtCommand.Text = "AT+SN?";
+                form.btnSend.PerformClick();
+                Ui.WaitFor(() => Ui.Messages.Any(m => m.Contains("请先选择设备")), what: "hint");
+            });
+        }
+
+        [Fact]
+        public void TypedCommand_OverSerial_AsTextAndAsHex_LogsTheReply()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = PortOpen();
+                form.txtCommand.Text = "AT+VER?";
+                form.btnSend.PerformClick();
+                Ui.WaitFor(() => form.txtLog.Text.Contains("+VER:V2.1.0"), what: "text reply");
+                form.txtCommand.Text = "41542B534E3F0D0A";
+                form.chkHex.Checked = true;
+                form.btnSend.PerformClick();
+                Ui.WaitFor(() => form.txtLog.Text.Contains("+SN:0518000001"), what: "hex reply");
+                form.btnClosePort.PerformClick();
+            });
+        }
+
+        [Fact]
+        public void Calculator_FillsTheTimingBoxes()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open(false);
+                Get<RadioButton>(form, "rdbtnCANFD").Checked = true;
+                using (var ok = new Timer { Interval = 50 })
+                {
+                    ok.Tick += (s, e) =>
+                    {
+                        Form calculator = Application.OpenForms.OfType<ContentCore.FrmCanCalculator>().FirstOrDefault();
+                        if (calculator != null)
+                            calculator.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                    };
+                    ok.Start();
+                    Click(form, "button1", 0);
+                }
+                Assert.Equal(ContentCore.FrmCanCalculator.Calculate(500).Select(v => v.ToString()),
+                    new[] { "txtBS1Z", "txtBS2Z", "txtBRPZ", "txtSJWZ" }.Select(n => Get<TextBox>(form, n).Text));
+                Assert.Equal(ContentCore.FrmCanCalculator.Calculate(2000)[0].ToString(), Get<TextBox>(form, "txtBS1D").Text);
+                Assert.Equal(Get<TextBox>(form, "txtBS1Z").Text, Get<TextBox>(form, "txtBS1").Text);
+            });
+        }
+
+        [Fact]
+        public void RangeCheck_ResetsAnOutOfRangeValueAndLogsWhy()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open(false);
+                TextBox time = Get<TextBox>(form, "txtTCshtime");
+                time.Text = "300";
+                Ui.Call(form.Panel, "txtTCshtime_Validating", time, new System.ComponentModel.CancelEventArgs());
+                Assert.Equal("10", time.Text);
+                Assert.Contains("短连接时间输入范围为2~255，已恢复为10", form.txtLog.Text);
+            });
+        }
+
+        [Fact]
+        public void HideAndRestoreTab_FromTheTabMenu()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open(false);
+                TabControl tabs = Get<TabControl>(form, "tabConn");
+                tabs.SelectedIndex = 4;
+                tabs.ContextMenuStrip.Items[0].PerformClick();
+                Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_modbus");
+                tabs.ContextMenuStrip.Items[1].PerformClick();
+                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_modbus");
+            });
+        }
+
+        [Fact]
+        public void ModeSwitch_EnablesTheFieldsOfTheChosenMode()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open(false);
+                Get<RadioButton>(form, "rdbtnTcpServer").Checked = true;
+                Assert.True(Get<TextBox>(form, "txtTCnumber").Enabled);
+                Assert.False(Get<TextBox>(form, "txtServerIp").Enabled);
+                Get<RadioButton>(form, "rdbtnUdpClient").Checked = true;
+                Assert.True(Get<ComboBox>(form, "cmbUDP").Enabled);
+                Assert.False(Get<TextBox>(form, "txtTCnumber").Enabled);
+                Get<ComboBox>(form, "cmbCANLT").SelectedIndex = 3;
+                Assert.True(Get<Panel>(form, "pnlADDLIST").Enabled);
+            });
+        }
+
+        [Fact]
+        public void NoReply_ShowsTheTimeoutHintAndClearsBothFlags()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                gateway.Dispose();
+                ReadAll(form);
+                Assert.Contains(Ui.Messages, m => m.Contains("设备响应超时"));
+                WriteAll(form);
+                Assert.Equal(2, Ui.Messages.Count(m => m.Contains("设备响应超时")));
+                Assert.False(CAN518Panel.queryFlag || CAN518Panel.setFlag);
+            });
+        }
+
+        [Fact]
+        public void ErrReply_StopsTheReadSilentlyAndFreesThePanel()
+        {
+            string table = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(table, System.IO.File.ReadAllLines(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tables", "CAN518.txt"))
+                .Where(line => !line.StartsWith("param GetUDPSERACHTIME")));
+            Ui.Run(() =>
+            {
+                MainForm form = Connected(table);
+                ReadAll(form);
+                Assert.Equal("", Get<TextBox>(form, "txtKeyWord").Text);
+                Assert.DoesNotContain(Ui.Messages, m => m.Contains("设备响应超时"));
+                Get<TextBox>(form, "txtSN").Text = "";
+                ReadAll(form);
+                Assert.Equal("0518000001", Get<TextBox>(form, "txtSN").Text);
+            });
+        }
+
+        [Fact]
+        public void EmptyRequiredField_StopsTheWriteAndFreesThePanel()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Connected();
+                ReadAll(form);
+                Get<RadioButton>(form, "rbCANBaudcustomize").Checked = true;
+                Get<TextBox>(form, "txtBS1").Text = "";
+                Get<TextBox>(form, "txtRSTIM").Text = "7200";
+                WriteAll(form);
+                Assert.Contains("位时间参数(BS1/BS2/BRP/SJW)不能为空", form.txtLog.Text);
+                Assert.Equal("3600", gateway["RETRANSMISITIM"]);
+                ReadAll(form);
+                Assert.Equal("3600", Get<TextBox>(form, "txtRSTIM").Text);
+            });
+        }
+
+        [Fact]
+        public void PortNotOpen_TypedCommandLogsItAndWriteAsksForARead()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Open(true);
+                form.txtCommand.Text = "AT+VER?";
+                form.btnSend.PerformClick();
+                Assert.Contains("串口未打开", form.txtLog.Text);
+                WriteAll(form);
+                Assert.Contains(Ui.Messages, m => m.Contains("请先读取参数"));
+            });
+        }
+    }
+}
