@@ -267,10 +267,10 @@ namespace CAN316
                 SenddetailTable.Rows.Clear();
                 RcvmasterTable.Rows.Clear();
                 RcvdetailTable.Rows.Clear();
-                this.oc.AddQuery(Cmd.MBSMAPLO);//从机配置映射表读取
-                this.oc.AddQuery(Cmd.MBSMAPSOL);//从机配置映射表第一条
-                this.oc.AddQuery(Cmd.MBMMAPLO);//主机配置映射表读取
-                this.oc.AddQuery(Cmd.MBMMAPSOL);//主机配置映射表第一条
+                this.oc.AddQuery(Cmd.RSENDCNT);//从机配置映射表读取
+                this.oc.AddQuery(Cmd.SVARCNT);//从机配置映射表第一条
+                this.oc.AddQuery(Cmd.RRCVCNT);//主机配置映射表读取
+                this.oc.AddQuery(Cmd.RVARCNT);//主机配置映射表第一条
 
                 if (ConnectConfig.Instance.Type == ConnectType.NetWork)
                 {
@@ -367,8 +367,9 @@ namespace CAN316
                     if (String.IsNullOrEmpty(txtBS1.Text) || String.IsNullOrEmpty(txtBS2.Text) || String.IsNullOrEmpty(txtBRP.Text) || String.IsNullOrEmpty(txtSJW.Text))
                     {
                         logger.Trace(LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_BS") + LanguageManager.Instance.getLocaltionStr("ControlNull"), TraceType.Warn);
-                        // Returning here leaves MUTMOD and CANBAUD already in the send queue but
-                        // not sent. The next QueryParam or SetParam clears that queue.
+                        // MUTMOD and CANBAUD are already queued; they are dropped, or the running
+                        // timer would still send them.
+                        OrderCmd.lisSendOrders.Clear();
                         return;
                     }
                     // Timing order is BS1,BS2,BRP,SJW. It is only written when it differs from the
@@ -434,6 +435,7 @@ namespace CAN316
                     if (String.IsNullOrEmpty(txtBS1Z.Text) || String.IsNullOrEmpty(txtBS2Z.Text) || String.IsNullOrEmpty(txtBRPZ.Text) || String.IsNullOrEmpty(txtSJWZ.Text))
                     {
                         logger.Trace(LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_BS") + LanguageManager.Instance.getLocaltionStr("ControlNull"), TraceType.Warn);
+                        OrderCmd.lisSendOrders.Clear();
                         return;
                     }
                     editcmd = $"{txtBS1Z.Text},{txtBS2Z.Text},{txtBRPZ.Text},{txtSJWZ.Text}";
@@ -442,11 +444,12 @@ namespace CAN316
                 }
                 var shcfd = publicFun.lisqueryParams.Find(tx => tx.cmd == Cmd.CANFDDATABAUD);//CAN FD数据域波特率
                 // In CAN FD mode the four data-phase timing fields are always required, even when
-                // a preset data baud is chosen. If any is empty, the save stops with the earlier
-                // commands queued but not sent.
+                // a preset data baud is chosen. If any is empty, the save stops and the earlier
+                // commands are dropped unsent.
                 if (String.IsNullOrEmpty(txtBS1D.Text) || String.IsNullOrEmpty(txtBS2D.Text) || String.IsNullOrEmpty(txtBRPD.Text) || String.IsNullOrEmpty(txtSJWD.Text))
                 {
                     logger.Trace(LanguageManager.Instance.getLocaltionStr("INTERFACE_SET_BS") + LanguageManager.Instance.getLocaltionStr("ControlNull"), TraceType.Warn);
+                    OrderCmd.lisSendOrders.Clear();
                     return;
                 }
                 editcmd = $"{txtBS1D.Text},{txtBS2D.Text},{txtBRPD.Text},{txtSJWD.Text}";
@@ -524,8 +527,9 @@ namespace CAN316
             {
                 DataView v = new DataView(dtFrameListInfo);
                 // ToTable(true, ...) keeps only distinct Type/ID pairs, so a repeated row is sent
-                // once. The field now holds the new table.
+                // once. The field now holds the new table, and the grid is bound to it again.
                 this.dtFrameListInfo = v.ToTable(true, "Type", "ID");
+                RefreshDataTable();
                 for (int i = 0; i < dtFrameListInfo.Rows.Count; i++)
                 {
                     string Type = dtFrameListInfo.Rows[i]["Type"].ToString();
@@ -591,6 +595,7 @@ namespace CAN316
             #region 发送
             if (OrderCmd.lisSendOrders.Count > 0 && ConnectConfig.Instance.Type == ConnectType.Serial)
             {
+                setFlag = true;
                 tmrSendTimer_Tick(null, null);
             }
             else if (OrderCmd.lisSendOrders.Count == 0 && ConnectConfig.Instance.Type == ConnectType.Serial)

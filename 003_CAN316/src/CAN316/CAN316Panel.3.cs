@@ -72,6 +72,11 @@ namespace CAN316
 				// Waits up to 6 seconds. The reply is only logged here and is not passed to
 				// PerformParseOrder, so network replies do not advance the order queue.
 				var rcvdata = await udpSocketDeviceManager.SendWaitRecv(data, TimeSpan.FromSeconds(6));
+				if (rcvdata == null)
+				{
+					TimeoutHint();
+					return;
+				}
 				string returnmssage = Encoding.UTF8.GetString(rcvdata, 0, rcvdata.Length); //接受返回数据转换
 				logger.Trace(returnmssage, TraceType.Input);
 			}
@@ -92,7 +97,7 @@ namespace CAN316
             {
                 orderObject order = OrderCmd.lisSendOrders[0];
             }
-            // While setFlag is set, each ERR reply is counted. The Cmd.E branch reports success
+            // While setFlag is set, each ERR reply is counted. The Cmd.SAVE branch reports success
             // only when this count is still 0. While IsConfigStatus is set, replies are not
             // logged.
             if (obj.Contains("ERR"))
@@ -171,10 +176,10 @@ namespace CAN316
                                     this.BeginInvoke((Action)(() =>
                                     {
                                         string retValue;
-                                        // Cmd.E is not cached in lisqueryParams. It reports
+                                        // Cmd.SAVE is not cached in lisqueryParams. It reports
                                         // success only if no ERR reply was counted during the set
                                         // sequence.
-                                        if (order.ordercmd != Cmd.E)
+                                        if (order.ordercmd != Cmd.SAVE)
                                         {
                                             QueryParam queryParam = new QueryParam();
                                             retValue = ParseQueryRcv(sRcv, "+" + order.ordercmd + ":");
@@ -201,7 +206,7 @@ namespace CAN316
                                             // unrecognised product string leaves both disabled.
                                             // The first matching Contains wins, so the order of
                                             // these checks matters.
-                                            case Cmd.AT:
+                                            case Cmd.CTR:
                                                 rbNet.Enabled = false;
                                                 rbSerial.Enabled = false;
 
@@ -247,13 +252,13 @@ namespace CAN316
                                                     
                                                 }
                                                 break;
-                                            case Cmd.G:
+                                            case Cmd.DEVINFO:
                                                 txtFwVer.Text = retValue;
                                                 break;
-                                            case Cmd.I:
+                                            case Cmd.ACCODE:
                                                 txtSN.Text = retValue;
                                                 break;
-                                            case Cmd.A:
+                                            case Cmd.CANBAUD:
                                                 // The reply needs at least three fields: baud, id
                                                 // and frame type. For "custom(33333),0,EDTF", the
                                                 // text between the parentheses, 33333, fills both
@@ -290,7 +295,7 @@ namespace CAN316
                                                     cmbFrameType.SelectedIndex = 1;
                                                 }
                                                 break;
-                                            case Cmd.CANFD:
+                                            case Cmd.MUTMOD:
                                                 // The first field "0" means classic CAN. The second
                                                 // field "0" selects speed index 0, and any other
                                                 // value selects index 1. The third field holds the
@@ -328,7 +333,7 @@ namespace CAN316
                                                     {
                                                         cmbCANFDSpeed.SelectedIndex = 1;
                                                     }
-                                                    if (canfdParams[2].Contains("custom"))
+                                                    if (canfdParams.Count() > 2 && canfdParams[2].Contains("custom"))
                                                     {
                                                         rbCANFDRandomBaud.Checked = true;
                                                         ckbRandomData.Checked = true;
@@ -338,7 +343,7 @@ namespace CAN316
                                                             txtRandomData.Text = dataMatch.Groups[1].Value;
                                                         }
                                                     }
-                                                    else
+                                                    else if (canfdParams.Count() > 2)
                                                     {
                                                         rbCANFDBaud.Checked = true;
                                                         ckbDataBaud.Checked = true;
@@ -346,7 +351,7 @@ namespace CAN316
                                                     }
                                                 }
                                                 break;
-                                            case Cmd.CANBT:
+                                            case Cmd.CANFDBAUD:
                                                 // The four fields are BS1, BS2, BRP and SJW, in that
                                                 // order. They are copied into both the plain and the
                                                 // Z-suffixed boxes.
@@ -360,14 +365,14 @@ namespace CAN316
                                                 txtBRPZ.Text = btParams[2];
                                                 txtSJWZ.Text = btParams[3];
                                                 break;
-                                            case Cmd.CANFDBT:
+                                            case Cmd.CANFDDATABAUD:
                                                 string[] dataBtParams = retValue.Split(',');
                                                 txtBS1D.Text = dataBtParams[0];
                                                 txtBS2D.Text = dataBtParams[1];
                                                 txtBRPD.Text = dataBtParams[2];
                                                 txtSJWD.Text = dataBtParams[3];
                                                 break;
-                                            case Cmd.UART:
+                                            case Cmd.UARTPARAM:
                                                 // Five fields map to baud, data bits, stop bits,
                                                 // parity and cmbUARTRS. Only the fourth field is
                                                 // trimmed before matching.
@@ -381,7 +386,7 @@ namespace CAN316
                                             // The combo order differs from the check order:
                                             // BOTHWAY is 0, CAN-UART is 1 and UART-CAN is 2. An
                                             // unknown value leaves the selection unchanged.
-                                            case Cmd.D:
+                                            case Cmd.TRDIR:
                                                 if (retValue.Contains("BOTHWAY"))
                                                 {
                                                     cmbTRDIR.SelectedIndex = 0;
@@ -420,12 +425,12 @@ namespace CAN316
                                                     cmbTMODE.SelectedIndex = 4;
                                                 }
                                                 break;
-                                            case Cmd.MSGTYPE:
+                                            case Cmd.MSGFROMCAN:
                                                 string[] values = retValue.Split(',');
                                                 cbMSGID.Checked = values[0] == "1" ? true : false;
                                                 cbMSG.Checked = values[1] == "1" ? true : false;
                                                 break;
-                                            case Cmd.PACKSPILT:
+                                            case Cmd.MARK:
                                                 string[] params1 = retValue.Split(',');
                                                 // The first field is used directly as an index. The
                                                 // second is 1-based, so "0,2" selects location 0 and
@@ -434,7 +439,7 @@ namespace CAN316
                                                 cmbMARKlocation.SelectedIndex = int.Parse(params1[0]);
                                                 cmbMARKLength.SelectedIndex = int.Parse(params1[1]) - 1;
                                                 break;
-                                            case Cmd.UDELY:
+                                            case Cmd.UDMHT:
                                                 string[] params2 = retValue.Split(',');
                                                 txtUDMHT1.Text = params2[0];
                                                 txtUDMHT2.Text = params2[1];
@@ -504,7 +509,7 @@ namespace CAN316
                                                     rbSerial.Checked = true;
                                                 }
                                                 break;
-                                            case Cmd.MWORKEN:
+                                            case Cmd.MDBSENON:
                                                 if (retValue == cON)
                                                 {
                                                     rbMDBSENON.Checked = true;
@@ -514,7 +519,7 @@ namespace CAN316
                                                     rbMDBSENOFF.Checked = true;
                                                 }
                                                 break;
-                                            case Cmd.MDBSMODE:
+                                            case Cmd.MDBSMOD:
                                                 if (retValue == "RTUM")
                                                 {
                                                     cmbMDBSMOD.SelectedIndex = 0;

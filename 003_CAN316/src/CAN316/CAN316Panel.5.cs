@@ -212,7 +212,7 @@ namespace CAN316
                 OrderCmd.lisSendOrders.Clear();//清队列
             }
             queryFlag = true;
-            oc.AddQuery(Cmd.CanFrameQuery);
+            oc.AddQuery(Cmd.AFRAMES);
             if (OrderCmd.lisSendOrders.Count > 0 && ConnectConfig.Instance.Type == ConnectType.RS232)
             {
                 tmrSendTimer_Tick(null, null);
@@ -238,6 +238,7 @@ namespace CAN316
             // De-duplicate first so that the same filter is not queued twice. Rows with an empty
             // type or ID are skipped below.
             dtFrameListInfo = dt.ToTable(true, new string[] { "Type", "ID" });//去除重复行,但是不移除空行
+            RefreshDataTable();
 
             for (int i = 0; i < dtFrameListInfo.Rows.Count; i++)
             {
@@ -247,11 +248,11 @@ namespace CAN316
                 {
                     if (type.Contains("标准") | type.Contains("Standard"))
                     {
-                        oc.AddSave(Cmd.CanFrameQuery, "NDTF," + id);
+                        oc.AddSave(Cmd.CANLTADD, "NDTF," + id);
                     }
                     else if (type.Contains("扩展") | type.Contains("Extend"))
                     {
-                        oc.AddSave(Cmd.CanFrameQuery, "EDTF," + id);
+                        oc.AddSave(Cmd.CANLTADD, "EDTF," + id);
                     }
                 }
 

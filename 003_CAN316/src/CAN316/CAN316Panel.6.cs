@@ -322,10 +322,9 @@ namespace CAN316
                                         string itemValue = ((DataGridViewComboBoxColumn)SendmasterDataGridView.Columns["FrameType"]).Items[itemIndex].ToString();
                                         masterRow["FrameType"] = itemValue;
                                         masterRow["FrameId"] = values[4];
-                                        // Remote flag "1" selects list item 0, so IsRemoteFrame
-                                        // must list the "yes" entry first; this is the reverse of
-                                        // how the flag is written on export.
-                                        itemIndex = int.Parse(values[5] == "1" ? "0" : "1");
+                                        // Remote flag "1" selects list item 1 ("yes"; the list is
+                                        // NO, YES), as the flag is written on export.
+                                        itemIndex = int.Parse(values[5] == "1" ? "1" : "0");
                                         itemValue = ((DataGridViewComboBoxColumn)SendmasterDataGridView.Columns["IsRemoteFrame"]).Items[itemIndex].ToString();
                                         masterRow["IsRemoteFrame"] = itemValue;
                                         masterRow["DataLenth"] = values[6];
@@ -583,10 +582,10 @@ namespace CAN316
             RcvmasterTable.Rows.Clear();
             RcvdetailTable.Rows.Clear();
 
-            oc.AddQuery(Cmd.CmdCan0TxLstInf);
-            oc.AddQuery(Cmd.CmdCan0TxLstVarInf);
-            oc.AddQuery(Cmd.CmdCan0RxLstInf);
-            oc.AddQuery(Cmd.CmdCan0RxLstVarInf);
+            oc.AddQuery(Cmd.RSENDCNT);
+            oc.AddQuery(Cmd.SVARCNT);
+            oc.AddQuery(Cmd.RRCVCNT);
+            oc.AddQuery(Cmd.RVARCNT);
             // Calling the timer handler directly sends the first queued command at once instead of
             // waiting for the next tick.
             tmrSendTimer_Tick(null, null);

@@ -27,8 +27,9 @@ namespace CAN316
                 {
                     // On a Change action the Original version holds the value from before this
                     // edit, so comparing it with the current value shows whether the ReportId
-                    // itself was renamed.
-                    var oldReportId = e.Row["ReportId", System.Data.DataRowVersion.Original]?.ToString();
+                    // itself was renamed. A row the user added has no Original version yet and
+                    // nothing to rename.
+                    var oldReportId = e.Row.HasVersion(System.Data.DataRowVersion.Original) ? e.Row["ReportId", System.Data.DataRowVersion.Original]?.ToString() : null;
                     var newReportId = e.Row["ReportId"]?.ToString(); //新ID
                     //修改对应数据集的ReportId
                     if (oldReportId != newReportId)
@@ -259,7 +260,7 @@ namespace CAN316
                 {
                     // Same rename cascade as on the send side, applied to the receive parameter
                     // table.
-                    var oldReportId = e.Row["ReportId", System.Data.DataRowVersion.Original]?.ToString();
+                    var oldReportId = e.Row.HasVersion(System.Data.DataRowVersion.Original) ? e.Row["ReportId", System.Data.DataRowVersion.Original]?.ToString() : null;
                     var newReportId = e.Row["ReportId"]?.ToString(); //新ID
                     //修改对应数据集的ReportId
                     if (oldReportId != newReportId)
@@ -565,8 +566,8 @@ namespace CAN316
                 // current order and filter.
                 DataRowView view = (DataRowView)SenddetailBindingSource[rowIndex];
                 DataRow row = view.Row;
-                string reportId = SenddetailTable.Rows[rowIndex]["ReportId"].ToString();
-                string varId = SenddetailTable.Rows[rowIndex]["VarId"].ToString();
+                string reportId = row["ReportId"].ToString();
+                string varId = row["VarId"].ToString();
                 
                 // The device identifies a parameter by the pair "ReportId,VarId", for example
                 // "3,7".
@@ -613,8 +614,8 @@ namespace CAN316
             {
                 DataRowView view = (DataRowView)RcvdetailBindingSource[rowIndex];
                 DataRow row = view.Row;
-                string reportId = RcvdetailTable.Rows[rowIndex]["ReportId"].ToString();
-                string varId = RcvdetailTable.Rows[rowIndex]["VarId"].ToString();
+                string reportId = row["ReportId"].ToString();
+                string varId = row["VarId"].ToString();
                 // The device identifies the parameter by the same "ReportId,VarId" pair as on the
                 // send side.
                 string setValue = $"{reportId},{varId}";
