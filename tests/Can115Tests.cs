@@ -59,33 +59,6 @@ namespace Tests
             return form;
         }
 
-        private static void ReadAll(MainForm form)
-        {
-            form.btnRead.PerformClick();
-            Ui.WaitFor(() => !Ui.Get<bool>(form.Panel, "queryFlag"), what: "read end");
-        }
-
-        private static void WriteAll(MainForm form)
-        {
-            form.btnWrite.PerformClick();
-            Ui.WaitFor(() => !Ui.Get<bool>(form.Panel, "setFlag"), what: "write end");
-        }
-
-        private static T Control<T>(MainForm form, string name) where T : Control
-        {
-            return Ui.Get<T>(form.Panel, name);
-        }
-
-        /// <summary>Waits until an async button handler has finished its exchanges.</summary>
-        private static void Click(MainForm form, string button, int ms = 300)
-        {
-            Button target = Control<Button>(form, button);
-            // A button on a hidden tab page does not click.
-            Control<TabControl>(form, "tabConn").SelectedTab = Ui.Page(target);
-            target.PerformClick();
-            Ui.Pump(ms);
-        }
-
         [Fact]
         public void Start_ShowsTheCan115PanelWithItsFourTabs()
         {
@@ -94,8 +67,8 @@ namespace Tests
                 MainForm form = new MainForm();
                 form.Show();
                 Assert.IsType<CAN115Panel>(form.Panel);
-                Assert.Equal(new[] { "网关信息", "接口设置", "转换设置", "服务器设置" }, Control<TabControl>(form, "tabConn").TabPages.Cast<TabPage>().Select(p => p.Text));
-                Assert.Equal("CAN转以太网", Control<TextBox>(form, "txtProductType").Text);
+                Assert.Equal(new[] { "网关信息", "接口设置", "转换设置", "服务器设置" }, Ui.Control<TabControl>(form, "tabConn").TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.Equal("CAN转以太网", Ui.Control<TextBox>(form, "txtProductType").Text);
             });
         }
 
@@ -105,7 +78,7 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected();
-                ReadAll(form);
+                Ui.ReadAll(form);
                 Assert.Equal("CAN115-V1.0", Ui.Get<TextBox>(form.Panel, "txtProductVer").Text);
                 Assert.Equal("500K", Ui.Get<ComboBox>(form.Panel, "cmbCANBaud").Text);
                 Assert.Equal("192.0.2.7", Ui.Get<Control>(form.Panel, "txtStaticIP").Text);
@@ -135,27 +108,27 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected();
-                ReadAll(form);
-                Control<ComboBox>(form, "cmbCANBaud").Text = "250K";
-                Control<ComboBox>(form, "cmbFrameType").SelectedIndex = 1;
-                Control<TextBox>(form, "txtServerIp").Text = "192.0.2.55";
-                Control<ComboBox>(form, "cmbHeartbeatEn").SelectedIndex = 1;
-                Control<TextBox>(form, "txtHeartbeatData").Text = "ping";
-                Control<TextBox>(form, "txtRSTIM").Text = "7200";
-                WriteAll(form);
+                Ui.ReadAll(form);
+                Ui.Control<ComboBox>(form, "cmbCANBaud").Text = "250K";
+                Ui.Control<ComboBox>(form, "cmbFrameType").SelectedIndex = 1;
+                Ui.Control<TextBox>(form, "txtServerIp").Text = "192.0.2.55";
+                Ui.Control<ComboBox>(form, "cmbHeartbeatEn").SelectedIndex = 1;
+                Ui.Control<TextBox>(form, "txtHeartbeatData").Text = "ping";
+                Ui.Control<TextBox>(form, "txtRSTIM").Text = "7200";
+                Ui.WriteAll(form);
                 Assert.Equal("250,0,EDTF", gateway["CAN_CON"]);
                 Assert.Equal("TCPC,192.0.2.55,8234", gateway["UDP"]);
                 Assert.Equal("NET", gateway["KEEPALIVE_EN"]);
                 Assert.Equal("ping", gateway["KEEPALIVE_DAT"]);
                 Assert.Equal("7200", gateway["RSTIM"]);
 
-                Control<TextBox>(form, "txtRSTIM").Text = "";
-                Control<ComboBox>(form, "cmbCANBaud").Text = "1000K";
-                ReadAll(form);
-                Assert.Equal("250K", Control<ComboBox>(form, "cmbCANBaud").Text);
-                Assert.Equal(1, Control<ComboBox>(form, "cmbFrameType").SelectedIndex);
-                Assert.Equal("7200", Control<TextBox>(form, "txtRSTIM").Text);
-                Assert.Equal("ping", Control<TextBox>(form, "txtHeartbeatData").Text);
+                Ui.Control<TextBox>(form, "txtRSTIM").Text = "";
+                Ui.Control<ComboBox>(form, "cmbCANBaud").Text = "1000K";
+                Ui.ReadAll(form);
+                Assert.Equal("250K", Ui.Control<ComboBox>(form, "cmbCANBaud").Text);
+                Assert.Equal(1, Ui.Control<ComboBox>(form, "cmbFrameType").SelectedIndex);
+                Assert.Equal("7200", Ui.Control<TextBox>(form, "txtRSTIM").Text);
+                Assert.Equal("ping", Ui.Control<TextBox>(form, "txtHeartbeatData").Text);
             });
         }
 
@@ -165,11 +138,11 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected();
-                ReadAll(form);
+                Ui.ReadAll(form);
                 gateway.Handle("AT+RSTIM=60");
                 gateway.Handle("AT+CANPRM=800,0,NDTF");
-                Control<TextBox>(form, "txtRSTIM").Text = "120";
-                WriteAll(form);
+                Ui.Control<TextBox>(form, "txtRSTIM").Text = "120";
+                Ui.WriteAll(form);
                 Assert.Equal("120", gateway["RSTIM"]);
                 // The unchanged CAN setting equals the read value, so it is not sent again.
                 Assert.Equal("800,0,NDTF", gateway["CAN_CON"]);
@@ -184,28 +157,28 @@ namespace Tests
                 gateway.Handle("AT+CANPF=USER");
                 gateway.Handle("AT+CANMLT=EDTF,1ABC");
                 MainForm form = Connected();
-                ReadAll(form);
-                DataGridView grid = Control<DataGridView>(form, "dgvADDLIST");
-                Assert.True(Control<Panel>(form, "pnlADDLIST").Enabled);
+                Ui.ReadAll(form);
+                DataGridView grid = Ui.Control<DataGridView>(form, "dgvADDLIST");
+                Assert.True(Ui.Control<Panel>(form, "pnlADDLIST").Enabled);
                 Assert.Equal(1, grid.Rows.Count);
 
-                Click(form, "btnAdd");
+                Ui.Click(form, "btnAdd");
                 grid.Rows[1].Cells[0].Value = "标准帧";
                 grid.Rows[1].Cells[1].Value = "123";
-                Click(form, "btnSet");
+                Ui.Click(form, "btnSet");
                 Assert.Equal(new[] { "EDTF,1ABC", "NDTF,123" }, gateway.Rows("CANLISTNET"));
 
                 gateway.Handle("AT+CANMLT=NDTF,7FF");
-                Click(form, "btnQuery");
+                Ui.Click(form, "btnQuery");
                 Assert.Equal(3, grid.Rows.Count);
                 Assert.Equal("扩展帧", grid.Rows[0].Cells[0].Value);
 
                 grid.CurrentCell = grid.Rows[1].Cells[1];
-                Click(form, "btnDelete");
+                Ui.Click(form, "btnDelete");
                 Assert.Equal(new[] { "EDTF,1ABC", "NDTF,7FF" }, gateway.Rows("CANLISTNET"));
                 Assert.Equal(2, grid.Rows.Count);
 
-                Click(form, "btnClear");
+                Ui.Click(form, "btnClear");
                 Assert.Empty(gateway.Rows("CANLISTNET"));
                 Assert.Equal(0, grid.Rows.Count);
             });
@@ -234,7 +207,7 @@ namespace Tests
             {
                 MainForm form = new MainForm();
                 form.Show();
-                TextBox restart = Control<TextBox>(form, "txtRSTIM");
+                TextBox restart = Ui.Control<TextBox>(form, "txtRSTIM");
                 restart.Text = "5";
                 Ui.Call(form.Panel, "txtRSTIM_Validating", restart, new System.ComponentModel.CancelEventArgs());
                 Assert.Equal("3600", restart.Text);
@@ -249,9 +222,9 @@ namespace Tests
             {
                 MainForm form = new MainForm();
                 form.Show();
-                TabControl tabs = Control<TabControl>(form, "tabConn");
+                TabControl tabs = Ui.Control<TabControl>(form, "tabConn");
                 tabs.SelectedIndex = 3;
-                form.ActiveControl = Control<TextBox>(form, "txtPackLenth");
+                form.ActiveControl = Ui.Control<TextBox>(form, "txtPackLenth");
                 tabs.ContextMenuStrip.Items[0].PerformClick();
                 Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_ServerSet");
                 tabs.ContextMenuStrip.Items[1].PerformClick();
@@ -266,9 +239,9 @@ namespace Tests
             {
                 MainForm form = Connected();
                 gateway.Dispose();
-                ReadAll(form);
+                Ui.ReadAll(form);
                 Ui.WaitFor(() => Ui.Messages.Any(m => m.Contains("设备响应超时")), what: "timeout hint");
-                WriteAll(form);
+                Ui.WriteAll(form);
                 Assert.False(Ui.Get<bool>(form.Panel, "setFlag"));
                 Assert.Equal(2, Ui.Messages.Count(m => m.Contains("设备响应超时")));
             });
@@ -284,8 +257,8 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected();
-                ReadAll(form);
-                Assert.Equal("", Control<TextBox>(form, "txtKeyWord").Text);
+                Ui.ReadAll(form);
+                Assert.Equal("", Ui.Control<TextBox>(form, "txtKeyWord").Text);
                 Assert.Empty(Ui.Messages.Where(m => m.Contains("设备响应超时")));
                 gateway.Handle("AT+RSTIM=1");
             });
@@ -297,15 +270,15 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected();
-                ReadAll(form);
-                Control<RadioButton>(form, "rbCANBaudcustomize").Checked = true;
-                Control<TextBox>(form, "txtBS1").Text = "";
-                Control<TextBox>(form, "txtRSTIM").Text = "7200";
-                WriteAll(form);
+                Ui.ReadAll(form);
+                Ui.Control<RadioButton>(form, "rbCANBaudcustomize").Checked = true;
+                Ui.Control<TextBox>(form, "txtBS1").Text = "";
+                Ui.Control<TextBox>(form, "txtRSTIM").Text = "7200";
+                Ui.WriteAll(form);
                 Assert.Contains("位时间参数(BS1/BS2/BRP/SJW)不能为空", form.txtLog.Text);
                 Assert.Equal("3600", gateway["RSTIM"]);
-                ReadAll(form);
-                Assert.Equal("3600", Control<TextBox>(form, "txtRSTIM").Text);
+                Ui.ReadAll(form);
+                Assert.Equal("3600", Ui.Control<TextBox>(form, "txtRSTIM").Text);
             });
         }
     }

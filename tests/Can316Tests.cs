@@ -87,32 +87,6 @@ namespace Tests
             return form;
         }
 
-        private static void ReadAll(MainForm form)
-        {
-            form.btnRead.PerformClick();
-            Ui.WaitFor(() => !CAN316Panel.queryFlag, 30000, "read end");
-        }
-
-        private static void WriteAll(MainForm form)
-        {
-            form.btnWrite.PerformClick();
-            Ui.WaitFor(() => !CAN316Panel.setFlag, 20000, "write end");
-        }
-
-        private static T Control<T>(MainForm form, string name)
-        {
-            return Ui.Get<T>(form.Panel, name);
-        }
-
-        /// <summary>Clicks a button of the panel on its tab page, then lets the exchanges run.</summary>
-        private static void Click(MainForm form, string button, int ms = 600)
-        {
-            Button target = Control<Button>(form, button);
-            Control<TabControl>(form, "tabConn").SelectedTab = Ui.Page(target);
-            target.PerformClick();
-            Ui.Pump(ms);
-        }
-
         /// <summary>
         /// Runs trigger, which opens a modal window of the type named; act answers it from a timer that
         /// runs inside the window's message loop, and says when it did.
@@ -156,7 +130,7 @@ namespace Tests
                 Ui.Get<ComboBox>(owner, "fileNameComboBox").Text = path;
                 Ui.Get<Button>(owner, "openSaveButton").PerformClick();
                 return true;
-            }, Control<Button>(form, button).PerformClick);
+            }, Ui.Control<Button>(form, button).PerformClick);
         }
 
         private void SeedMaps()
@@ -180,8 +154,8 @@ namespace Tests
                     MainForm form = Open(serial);
                     Assert.IsType<CAN316Panel>(form.Panel);
                     Assert.Equal(new[] { "tbInfoAll", "tb_InterfaceSet", "tb_TransforSet", "tb_modbus" },
-                        Control<TabControl>(form, "tabConn").TabPages.Cast<TabPage>().Select(p => p.Name));
-                    Assert.Equal("CANFD转RS232/RS485", Control<TextBox>(form, "txtProductType").Text);
+                        Ui.Control<TabControl>(form, "tabConn").TabPages.Cast<TabPage>().Select(p => p.Name));
+                    Assert.Equal("CANFD转RS232/RS485", Ui.Control<TextBox>(form, "txtProductType").Text);
                     form.Dispose();
                 }
             });
@@ -219,19 +193,19 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(true);
-                ReadAll(form);
-                Assert.Equal("CAN\u00A0FD\u00A0TO\u00A0RS232/RS485", Control<TextBox>(form, "txtProductVer").Text);
-                Assert.Equal("0316000001", Control<TextBox>(form, "txtSN").Text);
-                Assert.Equal("500K", Control<ComboBox>(form, "cmbCANBaud").Text);
-                Assert.Equal("14", Control<TextBox>(form, "txtBS1Z").Text);
-                Assert.Equal("10", Control<TextBox>(form, "txtBS1D").Text);
-                Assert.Equal("RS485", Control<ComboBox>(form, "cmbUARTRS").Text);
-                Assert.Equal("512", Control<TextBox>(form, "txtPACKLEN").Text);
-                Assert.Equal(0, Control<ComboBox>(form, "cmbMDBSMOD").SelectedIndex);
-                Assert.Equal(2, Control<DataTable>(form, "SendmasterTable").Rows.Count);
-                Assert.Equal(3, Control<DataTable>(form, "SenddetailTable").Rows.Count);
-                Assert.Equal("R03", Control<DataTable>(form, "RcvmasterTable").Rows[0]["ReportName"]);
-                Assert.Equal("v31", Control<DataTable>(form, "RcvdetailTable").Rows[0]["VarName"]);
+                Ui.ReadAll(form);
+                Assert.Equal("CAN\u00A0FD\u00A0TO\u00A0RS232/RS485", Ui.Control<TextBox>(form, "txtProductVer").Text);
+                Assert.Equal("0316000001", Ui.Control<TextBox>(form, "txtSN").Text);
+                Assert.Equal("500K", Ui.Control<ComboBox>(form, "cmbCANBaud").Text);
+                Assert.Equal("14", Ui.Control<TextBox>(form, "txtBS1Z").Text);
+                Assert.Equal("10", Ui.Control<TextBox>(form, "txtBS1D").Text);
+                Assert.Equal("RS485", Ui.Control<ComboBox>(form, "cmbUARTRS").Text);
+                Assert.Equal("512", Ui.Control<TextBox>(form, "txtPACKLEN").Text);
+                Assert.Equal(0, Ui.Control<ComboBox>(form, "cmbMDBSMOD").SelectedIndex);
+                Assert.Equal(2, Ui.Control<DataTable>(form, "SendmasterTable").Rows.Count);
+                Assert.Equal(3, Ui.Control<DataTable>(form, "SenddetailTable").Rows.Count);
+                Assert.Equal("R03", Ui.Control<DataTable>(form, "RcvmasterTable").Rows[0]["ReportName"]);
+                Assert.Equal("v31", Ui.Control<DataTable>(form, "RcvdetailTable").Rows[0]["VarName"]);
             });
         }
 
@@ -241,16 +215,16 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(true);
-                ReadAll(form);
-                Control<ComboBox>(form, "cmbCANBaud").Text = "250K";
-                Control<ComboBox>(form, "cmbFrameType").SelectedIndex = 1;
-                Control<TextBox>(form, "txtCANID").Text = "1AB";
-                Control<ComboBox>(form, "cmbBaudRate").Text = "9600";
-                Control<ComboBox>(form, "cmbTRDIR").SelectedIndex = 1;
-                Control<CheckBox>(form, "cbMSGID").Checked = true;
-                Control<TextBox>(form, "txtPACKLEN").Text = "768";
-                Control<ComboBox>(form, "cmbMDBSMOD").SelectedIndex = 1;
-                WriteAll(form);
+                Ui.ReadAll(form);
+                Ui.Control<ComboBox>(form, "cmbCANBaud").Text = "250K";
+                Ui.Control<ComboBox>(form, "cmbFrameType").SelectedIndex = 1;
+                Ui.Control<TextBox>(form, "txtCANID").Text = "1AB";
+                Ui.Control<ComboBox>(form, "cmbBaudRate").Text = "9600";
+                Ui.Control<ComboBox>(form, "cmbTRDIR").SelectedIndex = 1;
+                Ui.Control<CheckBox>(form, "cbMSGID").Checked = true;
+                Ui.Control<TextBox>(form, "txtPACKLEN").Text = "768";
+                Ui.Control<ComboBox>(form, "cmbMDBSMOD").SelectedIndex = 1;
+                Ui.WriteAll(form);
                 Assert.Contains("参数设置成功", form.txtLog.Text);
                 Assert.Equal("250,1AB,EDTF", gateway["CANBAUD"]);
                 Assert.Equal("0,0,2000", gateway["MUTMOD"]);
@@ -260,15 +234,15 @@ namespace Tests
                 Assert.Equal("768", gateway["PACKLEN"]);
                 Assert.Equal("RTUS", gateway["MDBSMOD"]);
 
-                Control<ComboBox>(form, "cmbCANBaud").Text = "1000K";
-                Control<TextBox>(form, "txtPACKLEN").Text = "";
-                ReadAll(form);
-                Assert.Equal("250K", Control<ComboBox>(form, "cmbCANBaud").Text);
-                Assert.Equal("1AB", Control<TextBox>(form, "txtCANID").Text);
-                Assert.Equal("9600", Control<ComboBox>(form, "cmbBaudRate").Text);
-                Assert.Equal(1, Control<ComboBox>(form, "cmbTRDIR").SelectedIndex);
-                Assert.Equal("768", Control<TextBox>(form, "txtPACKLEN").Text);
-                Assert.Equal(1, Control<ComboBox>(form, "cmbMDBSMOD").SelectedIndex);
+                Ui.Control<ComboBox>(form, "cmbCANBaud").Text = "1000K";
+                Ui.Control<TextBox>(form, "txtPACKLEN").Text = "";
+                Ui.ReadAll(form);
+                Assert.Equal("250K", Ui.Control<ComboBox>(form, "cmbCANBaud").Text);
+                Assert.Equal("1AB", Ui.Control<TextBox>(form, "txtCANID").Text);
+                Assert.Equal("9600", Ui.Control<ComboBox>(form, "cmbBaudRate").Text);
+                Assert.Equal(1, Ui.Control<ComboBox>(form, "cmbTRDIR").SelectedIndex);
+                Assert.Equal("768", Ui.Control<TextBox>(form, "txtPACKLEN").Text);
+                Assert.Equal(1, Ui.Control<ComboBox>(form, "cmbMDBSMOD").SelectedIndex);
             });
         }
 
@@ -280,27 +254,27 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(true);
-                ReadAll(form);
-                DataGridView grid = Control<DataGridView>(form, "dgvADDLIST");
+                Ui.ReadAll(form);
+                DataGridView grid = Ui.Control<DataGridView>(form, "dgvADDLIST");
                 Assert.Equal(1, grid.Rows.Count);
 
-                Click(form, "btnAdd");
+                Ui.Click(form, "btnAdd");
                 grid.Rows[1].Cells[0].Value = "标准帧";
                 grid.Rows[1].Cells[1].Value = "123";
-                Click(form, "btnSet");
+                Ui.Click(form, "btnSet");
                 Assert.Equal(new[] { "EDTF,1ABC", "NDTF,123" }, gateway.Rows("AFRAMES"));
 
                 gateway.Handle("AT+CANLTADD=NDTF,7FF");
-                Click(form, "btnQuery");
+                Ui.Click(form, "btnQuery");
                 Assert.Equal(3, grid.Rows.Count);
                 Assert.Equal("7FF", grid.Rows[2].Cells[1].Value);
 
                 grid.CurrentCell = grid.Rows[1].Cells[1];
-                Click(form, "btnDelete");
+                Ui.Click(form, "btnDelete");
                 Assert.Equal(new[] { "EDTF,1ABC", "NDTF,7FF" }, gateway.Rows("AFRAMES"));
                 Assert.Equal(2, grid.Rows.Count);
 
-                Click(form, "btnClear");
+                Ui.Click(form, "btnClear");
                 Assert.Empty(gateway.Rows("AFRAMES"));
                 Assert.Equal(0, grid.Rows.Count);
             });
@@ -312,23 +286,23 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(true);
-                Click(form, "btnAddReport", 0);
-                DataGridView reports = Control<DataGridView>(form, "SendmasterDataGridView");
+                Ui.Click(form, "btnAddReport", 0);
+                DataGridView reports = Ui.Control<DataGridView>(form, "SendmasterDataGridView");
                 reports.CurrentCell = reports.Rows[0].Cells["SlaveAddr"];
-                Click(form, "btnAddVar", 0);
-                Control<DataTable>(form, "SendmasterTable").Rows[0]["SlaveAddr"] = "300";
-                Assert.Equal("1", Control<DataTable>(form, "SendmasterTable").Rows[0]["SlaveAddr"]);
+                Ui.Click(form, "btnAddVar", 0);
+                Ui.Control<DataTable>(form, "SendmasterTable").Rows[0]["SlaveAddr"] = "300";
+                Assert.Equal("1", Ui.Control<DataTable>(form, "SendmasterTable").Rows[0]["SlaveAddr"]);
                 Assert.Contains("从机地址必须在 1-255 之间", form.txtLog.Text);
 
-                Click(form, "btnModbusSet");
+                Ui.Click(form, "btnModbusSet");
                 Assert.Equal(new[] { "1,1,R01,NDTF,1,0,8,0,1,NDTF,1000" }, gateway.Rows("RSENDCNT"));
                 Assert.Equal(new[] { "1,1,var01,1,0,3,0,1" }, gateway.Rows("SVARCNT"));
 
                 gateway.Handle("AT+CmdCan0TxLstInfSet=2,6,R02,EDTF,1ABCDE,0,8,1,1,NDTF,500");
-                Click(form, "btnModbusQuery", 2000);
+                Ui.Click(form, "btnModbusQuery", 2000);
                 Assert.Equal(2, reports.Rows.Count);
                 Assert.Equal("R02", reports.Rows[1].Cells["ReportName"].Value);
-                Assert.Equal(1, Control<DataGridView>(form, "SenddetailDataGridView").Rows.Count);
+                Assert.Equal(1, Ui.Control<DataGridView>(form, "SenddetailDataGridView").Rows.Count);
             });
         }
 
@@ -339,9 +313,9 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(true);
-                ReadAll(form);
-                Control<TabControl>(form, "tabConn").SelectedTab = Control<TabPage>(form, "tb_modbus");
-                DataGridView reports = Control<DataGridView>(form, "SendmasterDataGridView");
+                Ui.ReadAll(form);
+                Ui.Control<TabControl>(form, "tabConn").SelectedTab = Ui.Control<TabPage>(form, "tb_modbus");
+                DataGridView reports = Ui.Control<DataGridView>(form, "SendmasterDataGridView");
                 reports.CurrentCell = reports.Rows[1].Cells["SlaveAddr"];
                 Delete(form, "DeleteSendDetailRow", 0);
                 Assert.Equal(new[] { "1,1,v11,1,0,3,10,1", "1,2,v12,2,1,4,11,0" }, gateway.Rows("SVARCNT"));
@@ -350,7 +324,7 @@ namespace Tests
                 Assert.Equal(new[] { "2,6,R02,EDTF,1ABCDE,0,8,1,1,NDTF,500" }, gateway.Rows("RSENDCNT"));
                 Assert.Empty(gateway.Rows("SVARCNT"));
 
-                Control<Button>(form, "btnDeleteAll").PerformClick();
+                Ui.Control<Button>(form, "btnDeleteAll").PerformClick();
                 Assert.Contains(Ui.Messages, m => m.Contains("确定要删除这条记录吗"));
                 Assert.Single(gateway.Rows("RSENDCNT"));
                 Delete(form, "DeleteSendMasterRow", -1);
@@ -369,14 +343,14 @@ namespace Tests
                 Ui.Run(() =>
                 {
                     MainForm form = Open(true);
-                    ReadAll(form);
-                    Control<TabControl>(form, "tabConn").SelectedTab = Control<TabPage>(form, "tb_modbus");
-                    DataTable reports = Control<DataTable>(form, "SendmasterTable");
+                    Ui.ReadAll(form);
+                    Ui.Control<TabControl>(form, "tabConn").SelectedTab = Ui.Control<TabPage>(form, "tb_modbus");
+                    DataTable reports = Ui.Control<DataTable>(form, "SendmasterTable");
                     string[] remote = reports.Rows.Cast<DataRow>().Select(r => (string)r["IsRemoteFrame"]).ToArray();
                     CsvFile(form, "btnModbusExport", path);
                     Assert.Contains("2,6,R02,EDTF,1ABCDE,0,8,1,1,NDTF,500,1,v21,DWORD,0,3,20,B", File.ReadAllLines(path));
 
-                    DataTable variables = Control<DataTable>(form, "SenddetailTable");
+                    DataTable variables = Ui.Control<DataTable>(form, "SenddetailTable");
                     variables.Rows.Clear();
                     CsvFile(form, "btnModbusImport", path);
                     Assert.Equal(remote, reports.Rows.Cast<DataRow>().Select(r => (string)r["IsRemoteFrame"]));
@@ -397,11 +371,11 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected();
-                ReadAll(form);
-                Assert.Equal("V2.1.0", Control<TextBox>(form, "txtFwVer").Text);
-                Assert.Equal("500K", Control<ComboBox>(form, "cmbCANBaud").Text);
-                Assert.Equal("512", Control<TextBox>(form, "txtPACKLEN").Text);
-                Assert.Equal(2, Control<DataTable>(form, "SendmasterTable").Rows.Count);
+                Ui.ReadAll(form);
+                Assert.Equal("V2.1.0", Ui.Control<TextBox>(form, "txtFwVer").Text);
+                Assert.Equal("500K", Ui.Control<ComboBox>(form, "cmbCANBaud").Text);
+                Assert.Equal("512", Ui.Control<TextBox>(form, "txtPACKLEN").Text);
+                Assert.Equal(2, Ui.Control<DataTable>(form, "SendmasterTable").Rows.Count);
             });
         }
 
@@ -439,14 +413,14 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(true);
-                Control<TabControl>(form, "tabConn").SelectedTab = Control<TabPage>(form, "tb_InterfaceSet");
+                Ui.Control<TabControl>(form, "tabConn").SelectedTab = Ui.Control<TabPage>(form, "tb_InterfaceSet");
                 Answering("FrmCanCalculator", calculator =>
                 {
                     calculator.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
                     return calculator.DialogResult == DialogResult.OK;
-                }, Control<Button>(form, "button1").PerformClick);
-                Assert.Equal(new[] { "30", "7", "2", "3" }, new[] { "txtBS1", "txtBS2", "txtBRP", "txtSJW" }.Select(n => Control<TextBox>(form, n).Text));
-                Assert.Equal("30", Control<TextBox>(form, "txtBS1Z").Text);
+                }, Ui.Control<Button>(form, "button1").PerformClick);
+                Assert.Equal(new[] { "30", "7", "2", "3" }, new[] { "txtBS1", "txtBS2", "txtBRP", "txtSJW" }.Select(n => Ui.Control<TextBox>(form, n).Text));
+                Assert.Equal("30", Ui.Control<TextBox>(form, "txtBS1Z").Text);
             });
         }
 
@@ -456,7 +430,7 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(true);
-                TextBox packing = Control<TextBox>(form, "txtPACKLEN");
+                TextBox packing = Ui.Control<TextBox>(form, "txtPACKLEN");
                 packing.Text = "100";
                 Ui.Call(form.Panel, "txtPACKLEN_Validating", packing, new System.ComponentModel.CancelEventArgs());
                 Assert.Equal("1024", packing.Text);
@@ -470,9 +444,9 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(true);
-                TabControl tabs = Control<TabControl>(form, "tabConn");
+                TabControl tabs = Ui.Control<TabControl>(form, "tabConn");
                 tabs.SelectedIndex = 2;
-                form.ActiveControl = Control<TextBox>(form, "txtPACKLEN");
+                form.ActiveControl = Ui.Control<TextBox>(form, "txtPACKLEN");
                 tabs.ContextMenuStrip.Items[0].PerformClick();
                 Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_TransforSet");
                 tabs.ContextMenuStrip.Items[1].PerformClick();
@@ -488,7 +462,7 @@ namespace Tests
                 MainForm form = Connected();
                 gateway.Dispose();
                 gateway = null;
-                ReadAll(form);
+                Ui.ReadAll(form);
                 Assert.Contains(Ui.Messages, m => m.Contains("设备响应超时"));
                 Assert.False(CAN316Panel.setFlag);
                 form.txtCommand.Text = "AT+ACCODE?";
@@ -507,12 +481,12 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(true);
-                ReadAll(form);
+                Ui.ReadAll(form);
                 Assert.Contains("[错误]", form.txtLog.Text);
-                Assert.True(Control<RadioButton>(form, "rdbtnCANFD").Checked);
-                Assert.Equal(0, Control<ComboBox>(form, "cmbMDBSMOD").SelectedIndex);
-                Control<TextBox>(form, "txtPACKLEN").Text = "768";
-                WriteAll(form);
+                Assert.True(Ui.Control<RadioButton>(form, "rdbtnCANFD").Checked);
+                Assert.Equal(0, Ui.Control<ComboBox>(form, "cmbMDBSMOD").SelectedIndex);
+                Ui.Control<TextBox>(form, "txtPACKLEN").Text = "768";
+                Ui.WriteAll(form);
                 Assert.Contains("参数设置失败", form.txtLog.Text);
                 Assert.DoesNotContain("参数设置成功", form.txtLog.Text);
             });
@@ -525,9 +499,9 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(true);
-                ReadAll(form);
-                Control<RadioButton>(form, "rbCANBaudcustomize").Checked = true;
-                Control<TextBox>(form, "txtBS1").Text = "";
+                Ui.ReadAll(form);
+                Ui.Control<RadioButton>(form, "rbCANBaudcustomize").Checked = true;
+                Ui.Control<TextBox>(form, "txtBS1").Text = "";
                 form.btnWrite.PerformClick();
                 Assert.Contains("位时间参数(BS1/BS2/BRP/SJW)不能为空", form.txtLog.Text);
                 Assert.False(CAN316Panel.setFlag);

@@ -64,7 +64,7 @@ namespace Tests
             Start(false, table);
             MainForm form = Open(false);
             form.btnSearch.PerformClick();
-            DataGridView devices = Get<DataGridView>(form, "dgv_devices");
+            DataGridView devices = Ui.Control<DataGridView>(form, "dgv_devices");
             Ui.WaitFor(() => devices.Rows.Cast<DataGridViewRow>().Any(r => "CAN518".Equals(r.Cells["DeviceName"].Value)), what: "device found");
             Ui.WaitFor(() => !Ui.Get<bool>(form.Panel, "isSearch"), what: "search end");
             Pick(form);
@@ -74,7 +74,7 @@ namespace Tests
 
         private static void Pick(MainForm form)
         {
-            DataGridView devices = Get<DataGridView>(form, "dgv_devices");
+            DataGridView devices = Ui.Control<DataGridView>(form, "dgv_devices");
             // Another model's stand-in may answer the same search.
             devices.CurrentCell = devices.Rows.Cast<DataGridViewRow>().First(r => "CAN518".Equals(r.Cells["DeviceName"].Value)).Cells[0];
             Ui.Call(form.Panel, "dgv_devices_CellMouseUp", devices, null);
@@ -92,43 +92,17 @@ namespace Tests
             return form;
         }
 
-        private static void ReadAll(MainForm form)
-        {
-            form.btnRead.PerformClick();
-            Ui.WaitFor(() => !CAN518Panel.queryFlag, 60000, "read end");
-        }
-
-        private static void WriteAll(MainForm form)
-        {
-            form.btnWrite.PerformClick();
-            Ui.WaitFor(() => !CAN518Panel.setFlag, 60000, "write end");
-        }
-
-        private static T Get<T>(MainForm form, string name)
-        {
-            return Ui.Get<T>(form.Panel, name);
-        }
-
-        /// <summary>Clicks a panel button on its tab page and lets its exchanges finish.</summary>
-        private static void Click(MainForm form, string button, int ms = 400)
-        {
-            Button target = Get<Button>(form, button);
-            Get<TabControl>(form, "tabConn").SelectedTab = Ui.Page(target);
-            target.PerformClick();
-            Ui.Pump(ms);
-        }
-
         /// <summary>Changes values on several tabs (interface, conversion, server, Modbus).</summary>
         private static void ChangeValues(MainForm form)
         {
-            Get<ComboBox>(form, "cmbCANBaud").Text = "250K";
-            Get<ComboBox>(form, "cmbFrameType").SelectedIndex = 1;
-            Get<Control>(form, "txtStaticIP").Text = "192.0.2.9";
-            Get<ComboBox>(form, "cmbTRDIR").SelectedIndex = 1;
-            Get<TextBox>(form, "txtServerIp").Text = "192.0.2.55";
-            Get<ComboBox>(form, "cmbHeartbeatEn").SelectedIndex = 2;
-            Get<TextBox>(form, "txtRSTIM").Text = "7200";
-            Get<RadioButton>(form, "rbMDBSENOFF").Checked = true;
+            Ui.Control<ComboBox>(form, "cmbCANBaud").Text = "250K";
+            Ui.Control<ComboBox>(form, "cmbFrameType").SelectedIndex = 1;
+            Ui.Control<Control>(form, "txtStaticIP").Text = "192.0.2.9";
+            Ui.Control<ComboBox>(form, "cmbTRDIR").SelectedIndex = 1;
+            Ui.Control<TextBox>(form, "txtServerIp").Text = "192.0.2.55";
+            Ui.Control<ComboBox>(form, "cmbHeartbeatEn").SelectedIndex = 2;
+            Ui.Control<TextBox>(form, "txtRSTIM").Text = "7200";
+            Ui.Control<RadioButton>(form, "rbMDBSENOFF").Checked = true;
         }
 
         private void AssertChangedValuesHeld()
@@ -145,19 +119,19 @@ namespace Tests
         /// <summary>Scrambles the changed fields, reads, and checks the values read back.</summary>
         private static void AssertChangedValuesReadBack(MainForm form)
         {
-            Get<ComboBox>(form, "cmbCANBaud").Text = "1000K";
-            Get<TextBox>(form, "txtServerIp").Text = "";
-            Get<TextBox>(form, "txtRSTIM").Text = "";
-            Get<RadioButton>(form, "rbMDBSENON").Checked = true;
-            ReadAll(form);
-            Assert.Equal("250K", Get<ComboBox>(form, "cmbCANBaud").Text);
-            Assert.Equal(1, Get<ComboBox>(form, "cmbFrameType").SelectedIndex);
-            Assert.Equal("192.0.2.9", Get<Control>(form, "txtStaticIP").Text);
-            Assert.Equal(1, Get<ComboBox>(form, "cmbTRDIR").SelectedIndex);
-            Assert.Equal("192.0.2.55", Get<TextBox>(form, "txtServerIp").Text);
-            Assert.Equal(2, Get<ComboBox>(form, "cmbHeartbeatEn").SelectedIndex);
-            Assert.Equal("7200", Get<TextBox>(form, "txtRSTIM").Text);
-            Assert.False(Get<RadioButton>(form, "rbMDBSENON").Checked);
+            Ui.Control<ComboBox>(form, "cmbCANBaud").Text = "1000K";
+            Ui.Control<TextBox>(form, "txtServerIp").Text = "";
+            Ui.Control<TextBox>(form, "txtRSTIM").Text = "";
+            Ui.Control<RadioButton>(form, "rbMDBSENON").Checked = true;
+            Ui.ReadAll(form);
+            Assert.Equal("250K", Ui.Control<ComboBox>(form, "cmbCANBaud").Text);
+            Assert.Equal(1, Ui.Control<ComboBox>(form, "cmbFrameType").SelectedIndex);
+            Assert.Equal("192.0.2.9", Ui.Control<Control>(form, "txtStaticIP").Text);
+            Assert.Equal(1, Ui.Control<ComboBox>(form, "cmbTRDIR").SelectedIndex);
+            Assert.Equal("192.0.2.55", Ui.Control<TextBox>(form, "txtServerIp").Text);
+            Assert.Equal(2, Ui.Control<ComboBox>(form, "cmbHeartbeatEn").SelectedIndex);
+            Assert.Equal("7200", Ui.Control<TextBox>(form, "txtRSTIM").Text);
+            Assert.False(Ui.Control<RadioButton>(form, "rbMDBSENON").Checked);
         }
 
         [Fact]
@@ -167,16 +141,16 @@ namespace Tests
             {
                 MainForm form = Connected();
                 gateway.Handle("AT+SendReportCfg=1,1,Rep1,NDTF,123,0,8,0,0,NDTF,1000");
-                ReadAll(form);
-                Assert.Contains("CAN FD ETH RS232/RS485 Converter", Get<TextBox>(form, "txtProductVer").Text);
-                Assert.Equal("500K", Get<ComboBox>(form, "cmbCANBaud").Text);
-                Assert.Equal("7", Get<TextBox>(form, "txtBS1").Text);
-                Assert.Equal("192.0.2.8", Get<Control>(form, "txtStaticIP").Text);
-                Assert.True(Get<CheckBox>(form, "cbMSGID").Checked);
-                Assert.Equal("192.0.2.100", Get<TextBox>(form, "txtServerIp").Text);
-                Assert.Equal("heartbeat", Get<TextBox>(form, "txtHeartbeatData").Text);
-                Assert.Equal(OperateIniFile.ReadInIPara("Search", "Keyword"), Get<TextBox>(form, "txtKeyWord").Text);
-                Assert.Equal("Rep1", Get<System.Data.DataTable>(form, "SendmasterTable").Rows[0]["ReportName"]);
+                Ui.ReadAll(form);
+                Assert.Contains("CAN FD ETH RS232/RS485 Converter", Ui.Control<TextBox>(form, "txtProductVer").Text);
+                Assert.Equal("500K", Ui.Control<ComboBox>(form, "cmbCANBaud").Text);
+                Assert.Equal("7", Ui.Control<TextBox>(form, "txtBS1").Text);
+                Assert.Equal("192.0.2.8", Ui.Control<Control>(form, "txtStaticIP").Text);
+                Assert.True(Ui.Control<CheckBox>(form, "cbMSGID").Checked);
+                Assert.Equal("192.0.2.100", Ui.Control<TextBox>(form, "txtServerIp").Text);
+                Assert.Equal("heartbeat", Ui.Control<TextBox>(form, "txtHeartbeatData").Text);
+                Assert.Equal(OperateIniFile.ReadInIPara("Search", "Keyword"), Ui.Control<TextBox>(form, "txtKeyWord").Text);
+                Assert.Equal("Rep1", Ui.Control<System.Data.DataTable>(form, "SendmasterTable").Rows[0]["ReportName"]);
             });
         }
 
@@ -186,9 +160,9 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected();
-                ReadAll(form);
+                Ui.ReadAll(form);
                 ChangeValues(form);
-                WriteAll(form);
+                Ui.WriteAll(form);
                 AssertChangedValuesHeld();
                 // A write forgets the picked device.
                 Pick(form);
@@ -202,10 +176,10 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected();
-                ReadAll(form);
+                Ui.ReadAll(form);
                 gateway.Handle("AT+RESPONSETMIE=99");
-                Get<TextBox>(form, "txtRSTIM").Text = "7200";
-                WriteAll(form);
+                Ui.Control<TextBox>(form, "txtRSTIM").Text = "7200";
+                Ui.WriteAll(form);
                 Assert.Equal("7200", gateway["RETRANSMISITIM"]);
                 // The reconnect time on the form equals the one read, so it is not sent again.
                 Assert.Equal("99", gateway["RESPONSETMIE"]);
@@ -218,11 +192,11 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = PortOpen();
-                ReadAll(form);
-                Assert.Contains("CAN FD ETH RS232/RS485 Converter", Get<TextBox>(form, "txtProductVer").Text);
-                Assert.Equal("RS232", Get<ComboBox>(form, "cmbUARTRS").Text);
+                Ui.ReadAll(form);
+                Assert.Contains("CAN FD ETH RS232/RS485 Converter", Ui.Control<TextBox>(form, "txtProductVer").Text);
+                Assert.Equal("RS232", Ui.Control<ComboBox>(form, "cmbUARTRS").Text);
                 ChangeValues(form);
-                WriteAll(form);
+                Ui.WriteAll(form);
                 Assert.Contains("参数设置成功", form.txtLog.Text);
                 AssertChangedValuesHeld();
                 AssertChangedValuesReadBack(form);
@@ -239,13 +213,13 @@ namespace Tests
             {
                 MainForm form = Open(false);
                 Assert.Equal(new[] { "tbInfoAll", "tb_InterfaceSet", "tb_TransforSet", "tb_ServerSet", "tb_modbus" },
-                    Get<TabControl>(form, "tabConn").TabPages.Cast<TabPage>().Select(p => p.Name));
-                Assert.True(Get<DataGridView>(form, "dgv_devices").Visible);
+                    Ui.Control<TabControl>(form, "tabConn").TabPages.Cast<TabPage>().Select(p => p.Name));
+                Assert.True(Ui.Control<DataGridView>(form, "dgv_devices").Visible);
                 form.rbSerial.Checked = true;
-                Assert.Equal(5, Get<TabControl>(form, "tabConn").TabCount);
-                Assert.False(Get<DataGridView>(form, "dgv_devices").Visible);
-                Get<TabControl>(form, "tabConn").SelectedTab = Ui.Page(Get<GroupBox>(form, "groupBox9"));
-                Assert.True(Get<GroupBox>(form, "groupBox9").Visible);
+                Assert.Equal(5, Ui.Control<TabControl>(form, "tabConn").TabCount);
+                Assert.False(Ui.Control<DataGridView>(form, "dgv_devices").Visible);
+                Ui.Control<TabControl>(form, "tabConn").SelectedTab = Ui.Page(Ui.Control<GroupBox>(form, "groupBox9"));
+                Assert.True(Ui.Control<GroupBox>(form, "groupBox9").Visible);
             });
         }
 
@@ -257,28 +231,28 @@ namespace Tests
                 MainForm form = Connected();
                 gateway.Handle("AT+VALUE22=USER");
                 gateway.Handle("AT+CUSTOMFILT=EDTF,1ABC");
-                ReadAll(form);
-                DataGridView grid = Get<DataGridView>(form, "dgvADDLIST");
-                Assert.True(Get<Panel>(form, "pnlADDLIST").Enabled);
+                Ui.ReadAll(form);
+                DataGridView grid = Ui.Control<DataGridView>(form, "dgvADDLIST");
+                Assert.True(Ui.Control<Panel>(form, "pnlADDLIST").Enabled);
                 Assert.Equal(1, grid.Rows.Count);
 
-                Click(form, "btnAdd");
+                Ui.Click(form, "btnAdd");
                 grid.Rows[1].Cells[0].Value = "标准帧";
                 grid.Rows[1].Cells[1].Value = "123";
-                Click(form, "btnSet");
+                Ui.Click(form, "btnSet");
                 Assert.Equal(new[] { "EDTF,1ABC", "NDTF,123" }, gateway.Rows("CUSTOMFILT"));
 
                 gateway.Handle("AT+CUSTOMFILT=NDTF,7FF");
-                Click(form, "btnQuery");
+                Ui.Click(form, "btnQuery");
                 Assert.Equal(3, grid.Rows.Count);
                 Assert.Equal("扩展帧", grid.Rows[0].Cells[0].Value);
 
                 grid.CurrentCell = grid.Rows[1].Cells[1];
-                Click(form, "btnDelete");
+                Ui.Click(form, "btnDelete");
                 Assert.Equal(new[] { "EDTF,1ABC", "NDTF,7FF" }, gateway.Rows("CUSTOMFILT"));
                 Assert.Equal(2, grid.Rows.Count);
 
-                Click(form, "btnClear");
+                Ui.Click(form, "btnClear");
                 Assert.Empty(gateway.Rows("CUSTOMFILT"));
                 Assert.Equal(0, grid.Rows.Count);
             });
@@ -290,13 +264,13 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected();
-                var reports = Get<System.Data.DataTable>(form, "SendmasterTable");
-                var variables = Get<System.Data.DataTable>(form, "SenddetailTable");
-                Get<TabControl>(form, "tabReport").SelectedTab = Get<TabPage>(form, "tabSend");
-                Click(form, "btnAddReport", 0);
-                DataGridView masterGrid = Get<DataGridView>(form, "SendmasterDataGridView");
+                var reports = Ui.Control<System.Data.DataTable>(form, "SendmasterTable");
+                var variables = Ui.Control<System.Data.DataTable>(form, "SenddetailTable");
+                Ui.Control<TabControl>(form, "tabReport").SelectedTab = Ui.Control<TabPage>(form, "tabSend");
+                Ui.Click(form, "btnAddReport", 0);
+                DataGridView masterGrid = Ui.Control<DataGridView>(form, "SendmasterDataGridView");
                 masterGrid.CurrentCell = masterGrid.Rows[0].Cells[1];
-                Click(form, "btnAddVar", 0);
+                Ui.Click(form, "btnAddVar", 0);
                 Assert.Equal(1, variables.Rows.Count);
 
                 // An invalid slave address is reset to 1 and the reason logged.
@@ -306,17 +280,17 @@ namespace Tests
                 Assert.Equal("1", reports.Rows[0]["SlaveAddr"].ToString());
                 Assert.Contains("从机地址必须在 1-255 之间", form.txtLog.Text);
 
-                Click(form, "btnModbusSet");
+                Ui.Click(form, "btnModbusSet");
                 Assert.Equal(new[] { "1,1,Rep1,NDTF,1,0,8,0,1,NDTF,1000" }, gateway.Rows("SendReportCfg"));
                 Assert.Equal(new[] { "1,1,var01,1,0,3,5,1" }, gateway.Rows("SendVarCfg"));
 
                 gateway.Handle("AT+RcvReportCfg=2,Rx2,100,EDTF,3");
                 gateway.Handle("AT+RcvVarCfg=2,1,v1,2,0,3,7");
-                Click(form, "btnModbusQuery");
+                Ui.Click(form, "btnModbusQuery");
                 Assert.Equal("Rep1", reports.Rows[0]["ReportName"]);
                 Assert.Equal(1, variables.Rows.Count);
-                Assert.Equal("Rx2", Get<System.Data.DataTable>(form, "RcvmasterTable").Rows[0]["ReportName"]);
-                Assert.Equal("WORD", Get<System.Data.DataTable>(form, "RcvdetailTable").Rows[0]["DataSize"]);
+                Assert.Equal("Rx2", Ui.Control<System.Data.DataTable>(form, "RcvmasterTable").Rows[0]["ReportName"]);
+                Assert.Equal("WORD", Ui.Control<System.Data.DataTable>(form, "RcvdetailTable").Rows[0]["DataSize"]);
 
                 // The handlers behind the grid's delete button and the delete-all button once confirmed.
                 Ui.Call(form.Panel, "DeleteSendDetailRow", 0);
@@ -327,7 +301,7 @@ namespace Tests
                 Ui.Pump(300);
                 Assert.Empty(gateway.Rows("RcvReportCfg"));
                 Assert.Empty(gateway.Rows("RcvVarCfg"));
-                Assert.Equal(0, Get<System.Data.DataTable>(form, "RcvmasterTable").Rows.Count);
+                Assert.Equal(0, Ui.Control<System.Data.DataTable>(form, "RcvmasterTable").Rows.Count);
             });
         }
 
@@ -382,7 +356,7 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(false);
-                Get<RadioButton>(form, "rdbtnCANFD").Checked = true;
+                Ui.Control<RadioButton>(form, "rdbtnCANFD").Checked = true;
                 using (var ok = new Timer { Interval = 50 })
                 {
                     ok.Tick += (s, e) =>
@@ -392,12 +366,12 @@ namespace Tests
                             calculator.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
                     };
                     ok.Start();
-                    Click(form, "button1", 0);
+                    Ui.Click(form, "button1", 0);
                 }
                 Assert.Equal(ContentCore.FrmCanCalculator.Calculate(500).Select(v => v.ToString()),
-                    new[] { "txtBS1Z", "txtBS2Z", "txtBRPZ", "txtSJWZ" }.Select(n => Get<TextBox>(form, n).Text));
-                Assert.Equal(ContentCore.FrmCanCalculator.Calculate(2000)[0].ToString(), Get<TextBox>(form, "txtBS1D").Text);
-                Assert.Equal(Get<TextBox>(form, "txtBS1Z").Text, Get<TextBox>(form, "txtBS1").Text);
+                    new[] { "txtBS1Z", "txtBS2Z", "txtBRPZ", "txtSJWZ" }.Select(n => Ui.Control<TextBox>(form, n).Text));
+                Assert.Equal(ContentCore.FrmCanCalculator.Calculate(2000)[0].ToString(), Ui.Control<TextBox>(form, "txtBS1D").Text);
+                Assert.Equal(Ui.Control<TextBox>(form, "txtBS1Z").Text, Ui.Control<TextBox>(form, "txtBS1").Text);
             });
         }
 
@@ -407,7 +381,7 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(false);
-                TextBox time = Get<TextBox>(form, "txtTCshtime");
+                TextBox time = Ui.Control<TextBox>(form, "txtTCshtime");
                 time.Text = "300";
                 Ui.Call(form.Panel, "txtTCshtime_Validating", time, new System.ComponentModel.CancelEventArgs());
                 Assert.Equal("10", time.Text);
@@ -421,7 +395,7 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(false);
-                TabControl tabs = Get<TabControl>(form, "tabConn");
+                TabControl tabs = Ui.Control<TabControl>(form, "tabConn");
                 tabs.SelectedIndex = 4;
                 tabs.ContextMenuStrip.Items[0].PerformClick();
                 Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_modbus");
@@ -436,14 +410,14 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Open(false);
-                Get<RadioButton>(form, "rdbtnTcpServer").Checked = true;
-                Assert.True(Get<TextBox>(form, "txtTCnumber").Enabled);
-                Assert.False(Get<TextBox>(form, "txtServerIp").Enabled);
-                Get<RadioButton>(form, "rdbtnUdpClient").Checked = true;
-                Assert.True(Get<ComboBox>(form, "cmbUDP").Enabled);
-                Assert.False(Get<TextBox>(form, "txtTCnumber").Enabled);
-                Get<ComboBox>(form, "cmbCANLT").SelectedIndex = 3;
-                Assert.True(Get<Panel>(form, "pnlADDLIST").Enabled);
+                Ui.Control<RadioButton>(form, "rdbtnTcpServer").Checked = true;
+                Assert.True(Ui.Control<TextBox>(form, "txtTCnumber").Enabled);
+                Assert.False(Ui.Control<TextBox>(form, "txtServerIp").Enabled);
+                Ui.Control<RadioButton>(form, "rdbtnUdpClient").Checked = true;
+                Assert.True(Ui.Control<ComboBox>(form, "cmbUDP").Enabled);
+                Assert.False(Ui.Control<TextBox>(form, "txtTCnumber").Enabled);
+                Ui.Control<ComboBox>(form, "cmbCANLT").SelectedIndex = 3;
+                Assert.True(Ui.Control<Panel>(form, "pnlADDLIST").Enabled);
             });
         }
 
@@ -454,9 +428,9 @@ namespace Tests
             {
                 MainForm form = Connected();
                 gateway.Dispose();
-                ReadAll(form);
+                Ui.ReadAll(form);
                 Assert.Contains(Ui.Messages, m => m.Contains("设备响应超时"));
-                WriteAll(form);
+                Ui.WriteAll(form);
                 Assert.Equal(2, Ui.Messages.Count(m => m.Contains("设备响应超时")));
                 Assert.False(CAN518Panel.queryFlag || CAN518Panel.setFlag);
             });
@@ -471,12 +445,12 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected(table);
-                ReadAll(form);
-                Assert.Equal("", Get<TextBox>(form, "txtKeyWord").Text);
+                Ui.ReadAll(form);
+                Assert.Equal("", Ui.Control<TextBox>(form, "txtKeyWord").Text);
                 Assert.DoesNotContain(Ui.Messages, m => m.Contains("设备响应超时"));
-                Get<TextBox>(form, "txtSN").Text = "";
-                ReadAll(form);
-                Assert.Equal("0518000001", Get<TextBox>(form, "txtSN").Text);
+                Ui.Control<TextBox>(form, "txtSN").Text = "";
+                Ui.ReadAll(form);
+                Assert.Equal("0518000001", Ui.Control<TextBox>(form, "txtSN").Text);
             });
         }
 
@@ -486,15 +460,15 @@ namespace Tests
             Ui.Run(() =>
             {
                 MainForm form = Connected();
-                ReadAll(form);
-                Get<RadioButton>(form, "rbCANBaudcustomize").Checked = true;
-                Get<TextBox>(form, "txtBS1").Text = "";
-                Get<TextBox>(form, "txtRSTIM").Text = "7200";
-                WriteAll(form);
+                Ui.ReadAll(form);
+                Ui.Control<RadioButton>(form, "rbCANBaudcustomize").Checked = true;
+                Ui.Control<TextBox>(form, "txtBS1").Text = "";
+                Ui.Control<TextBox>(form, "txtRSTIM").Text = "7200";
+                Ui.WriteAll(form);
                 Assert.Contains("位时间参数(BS1/BS2/BRP/SJW)不能为空", form.txtLog.Text);
                 Assert.Equal("3600", gateway["RETRANSMISITIM"]);
-                ReadAll(form);
-                Assert.Equal("3600", Get<TextBox>(form, "txtRSTIM").Text);
+                Ui.ReadAll(form);
+                Assert.Equal("3600", Ui.Control<TextBox>(form, "txtRSTIM").Text);
             });
         }
 
@@ -507,7 +481,7 @@ namespace Tests
                 form.txtCommand.Text = "AT+VER?";
                 form.btnSend.PerformClick();
                 Assert.Contains("串口未打开", form.txtLog.Text);
-                WriteAll(form);
+                Ui.WriteAll(form);
                 Assert.Contains(Ui.Messages, m => m.Contains("请先读取参数"));
             });
         }

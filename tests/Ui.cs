@@ -123,6 +123,35 @@ namespace Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        /// <summary>A control or another member of the main window's panel.</summary>
+        public static T Control<T>(ConfigTool.MainForm form, string name)
+        {
+            return Get<T>(form.Panel, name);
+        }
+
+        /// <summary>Reads all parameters through the main window and waits until the read has ended.</summary>
+        public static void ReadAll(ConfigTool.MainForm form)
+        {
+            form.btnRead.PerformClick();
+            WaitFor(() => !Get<bool>(form.Panel, "queryFlag"), 60000, "read end");
+        }
+
+        /// <summary>Writes all parameters through the main window and waits until the write has ended.</summary>
+        public static void WriteAll(ConfigTool.MainForm form)
+        {
+            form.btnWrite.PerformClick();
+            WaitFor(() => !Get<bool>(form.Panel, "setFlag"), 60000, "write end");
+        }
+
+        /// <summary>Clicks a button of the panel on its tab page (one on a hidden page does not click), then lets its exchanges run.</summary>
+        public static void Click(ConfigTool.MainForm form, string button, int ms = 600)
+        {
+            Button target = Control<Button>(form, button);
+            Control<TabControl>(form, "tabConn").SelectedTab = Page(target);
+            target.PerformClick();
+            Pump(ms);
+        }
+
         /// <summary>The tab page that holds a control.</summary>
         public static TabPage Page(Control control)
         {
