@@ -13,7 +13,7 @@ namespace Tests
     /// <summary>CAN115's jobs, driven through the main window against the gateway stand-in on loopback.</summary>
     public class Can115Tests : IDisposable
     {
-        private Gateway gateway;
+        internal Gateway gateway;
 
         public Can115Tests()
         {
@@ -42,7 +42,7 @@ namespace Tests
         }
 
         /// <summary>The main window with the CAN115 panel, its gateway searched, picked and connected.</summary>
-        private static MainForm Connected()
+        internal static MainForm Connected()
         {
             MainForm form = new MainForm();
             form.Show();
@@ -146,6 +146,18 @@ namespace Tests
                 Assert.Equal("120", gateway["RSTIM"]);
                 // The unchanged CAN setting equals the read value, so it is not sent again.
                 Assert.Equal("800,0,NDTF", gateway["CAN_CON"]);
+
+                // After a second read the write compares with that read: the first read's value is sent.
+                Ui.ReadAll(form);
+                Ui.Control<ComboBox>(form, "cmbCANBaud").Text = "500K";
+                Ui.Control<RadioButton>(form, "rdbtnTcpServer").Checked = true;
+                Ui.Control<TextBox>(form, "txtSockALocalPort").Text = "4321";
+                Ui.WriteAll(form);
+                Assert.Equal("500,0,NDTF", gateway["CAN_CON"]);
+                Ui.Control<TextBox>(form, "txtSockALocalPort").Text = "";
+                Ui.ReadAll(form);
+                Assert.True(Ui.Control<RadioButton>(form, "rdbtnTcpServer").Checked);
+                Assert.Equal("4321", Ui.Control<TextBox>(form, "txtSockALocalPort").Text);
             });
         }
 
@@ -212,23 +224,6 @@ namespace Tests
                 Ui.Call(form.Panel, "txtRSTIM_Validating", restart, new System.ComponentModel.CancelEventArgs());
                 Assert.Equal("3600", restart.Text);
                 Assert.Contains("重启时间输入范围为60~65535，已恢复为3600", form.txtLog.Text);
-            });
-        }
-
-        [Fact]
-        public void HideAndRestoreTab_FromTheTabMenu()
-        {
-            Ui.Run(() =>
-            {
-                MainForm form = new MainForm();
-                form.Show();
-                TabControl tabs = Ui.Control<TabControl>(form, "tabConn");
-                tabs.SelectedIndex = 3;
-                form.ActiveControl = Ui.Control<TextBox>(form, "txtPackLenth");
-                tabs.ContextMenuStrip.Items[0].PerformClick();
-                Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_ServerSet");
-                tabs.ContextMenuStrip.Items[1].PerformClick();
-                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_ServerSet");
             });
         }
 

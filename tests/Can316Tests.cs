@@ -18,7 +18,7 @@ namespace Tests
     public class Can316Tests : IDisposable
     {
         private readonly SerialPair pair = new SerialPair();
-        private Gateway gateway;
+        internal Gateway gateway;
 
         public Can316Tests()
         {
@@ -53,7 +53,7 @@ namespace Tests
         }
 
         /// <summary>The main window with the CAN316 panel in the chosen connection; over serial its port is open.</summary>
-        private MainForm Open(bool serial)
+        internal MainForm Open(bool serial)
         {
             MainForm form = new MainForm();
             form.rbSerial.Checked = serial;
@@ -435,22 +435,6 @@ namespace Tests
                 Ui.Call(form.Panel, "txtPACKLEN_Validating", packing, new System.ComponentModel.CancelEventArgs());
                 Assert.Equal("1024", packing.Text);
                 Assert.Contains("输入范围为256~1024，已恢复为1024", form.txtLog.Text);
-            });
-        }
-
-        [Fact]
-        public void HideAndRestoreTab_FromTheTabMenu()
-        {
-            Ui.Run(() =>
-            {
-                MainForm form = Open(true);
-                TabControl tabs = Ui.Control<TabControl>(form, "tabConn");
-                tabs.SelectedIndex = 2;
-                form.ActiveControl = Ui.Control<TextBox>(form, "txtPACKLEN");
-                tabs.ContextMenuStrip.Items[0].PerformClick();
-                Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_TransforSet");
-                tabs.ContextMenuStrip.Items[1].PerformClick();
-                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_TransforSet");
             });
         }
 

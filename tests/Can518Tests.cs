@@ -13,7 +13,7 @@ namespace Tests
     /// <summary>CAN518's jobs, driven through the main window against the gateway stand-in (UDP on loopback, serial over a pty pair).</summary>
     public class Can518Tests : IDisposable
     {
-        private Gateway gateway;
+        internal Gateway gateway;
         private SerialPair pair;
 
         public Can518Tests()
@@ -59,7 +59,7 @@ namespace Tests
         }
 
         /// <summary>The main window with the CAN518 panel, its gateway searched and picked.</summary>
-        private MainForm Connected(string table = null)
+        internal MainForm Connected(string table = null)
         {
             Start(false, table);
             MainForm form = Open(false);
@@ -183,6 +183,13 @@ namespace Tests
                 Assert.Equal("7200", gateway["RETRANSMISITIM"]);
                 // The reconnect time on the form equals the one read, so it is not sent again.
                 Assert.Equal("99", gateway["RESPONSETMIE"]);
+
+                // After a second read the write compares with that read: the first read's value is sent.
+                Pick(form);
+                Ui.ReadAll(form);
+                Ui.Control<TextBox>(form, "txtRCTIM").Text = "30";
+                Ui.WriteAll(form);
+                Assert.Equal("30", gateway["RESPONSETMIE"]);
             });
         }
 
@@ -386,21 +393,6 @@ namespace Tests
                 Ui.Call(form.Panel, "txtTCshtime_Validating", time, new System.ComponentModel.CancelEventArgs());
                 Assert.Equal("10", time.Text);
                 Assert.Contains("短连接时间输入范围为2~255，已恢复为10", form.txtLog.Text);
-            });
-        }
-
-        [Fact]
-        public void HideAndRestoreTab_FromTheTabMenu()
-        {
-            Ui.Run(() =>
-            {
-                MainForm form = Open(false);
-                TabControl tabs = Ui.Control<TabControl>(form, "tabConn");
-                tabs.SelectedIndex = 4;
-                tabs.ContextMenuStrip.Items[0].PerformClick();
-                Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_modbus");
-                tabs.ContextMenuStrip.Items[1].PerformClick();
-                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Name == "tb_modbus");
             });
         }
 

@@ -346,11 +346,8 @@ namespace CAN115
         }
         public void AddPage(string strName)
         {
-            // Restoring one page clears the whole store, so any other page hidden by DeletePage
-            // cannot be brought back afterwards.
             TabPage page = (TabPage)htPages[strName];
-            htPages.Clear();
-            htPages = new Hashtable();
+            htPages.Remove(strName);
             if (page != null)
             {
                 tabConn.TabPages.Add(page);

@@ -120,11 +120,11 @@ namespace CAN115
         {
             // Only column 1 is checked, and only for rows that exist in dtFrameListInfo. The
             // grid's new-row placeholder has no table row, and indexing it would throw. The value
-            // checked is the one already stored in the table row, not e.FormattedValue.
+            // checked is the typed one, e.FormattedValue; a reset follows the grid's commit of it.
             if (e.ColumnIndex == 1 && e.RowIndex > -1 && e.RowIndex < dtFrameListInfo.Rows.Count)
             {
                 string text = dtFrameListInfo.Rows[e.RowIndex]["Type"].ToString();
-                string text2 = dtFrameListInfo.Rows[e.RowIndex]["ID"].ToString();
+                string text2 = Convert.ToString(e.FormattedValue);
                 if (!string.IsNullOrEmpty(text2))
                 {
                     // The ID is read as hex. With base 16, an eight-digit value from 80000000 to
@@ -140,13 +140,13 @@ namespace CAN115
                         if (num > 2047)
                         {
                             logger.Trace(string.Format(LanguageManager.Instance.getLocaltionStr("MSG_InputRange"), "0-7FF", LanguageManager.Instance.getLocaltionStr("CONVERSION_SET_RECEIVE_ID"), 1), TraceType.Warn);
-                            dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1";
+                            BeginInvoke(new Action(() => dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1"));
                         }
                     }
                     else if ((text.Contains("扩展") || text.Contains("Extend")) && (num > 536870911 || num < 0))
                     {
                         logger.Trace(string.Format(LanguageManager.Instance.getLocaltionStr("MSG_InputRange"), "0-1FFFFFFF", LanguageManager.Instance.getLocaltionStr("CONVERSION_SET_RECEIVE_ID"), 1), TraceType.Warn);
-                        dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1";
+                        BeginInvoke(new Action(() => dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1"));
                     }
                 }
             }

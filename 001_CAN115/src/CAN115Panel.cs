@@ -239,6 +239,7 @@ namespace CAN115
             // The filter list is cleared first so that it shows only what the coming response
             // returns, not rows from an earlier query.
             this.dtFrameListInfo.Rows.Clear();
+            ContentCore.Util.publicFun.lisqueryParams.Clear();
             if (ConnectConfig.Instance.Type == ConnectType.Net)
             {
                 this.NetQuery();

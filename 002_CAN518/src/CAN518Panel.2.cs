@@ -384,6 +384,7 @@ namespace CAN518
             // Cleared before querying so the frame-filter rows from the device replace the old
             // ones instead of being added to them.
             this.dtFrameListInfo.Rows.Clear();
+            ContentCore.Util.publicFun.lisqueryParams.Clear();
             if ((ContentCore.Models.ConnectConfig.Instance.Type == ContentCore.Models.ConnectType.MODBUS_UDP))
             {
                 NetQuery();

@@ -255,15 +255,15 @@ namespace CAN518
         }
 
         /// <summary>
-        /// Checks the ID stored in the row (hex): at most 7FF for a standard frame, 1FFFFFFF for
-        /// an extended one; out of range or not hex resets it to "1".
+        /// Checks the typed ID (hex): at most 7FF for a standard frame, 1FFFFFFF for an extended
+        /// one; out of range or not hex resets it to "1" once the grid has committed it.
         /// </summary>
         private void dgvADDLIST_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             if (e.ColumnIndex != 1 || e.RowIndex < 0 || e.RowIndex >= dtFrameListInfo.Rows.Count)
                 return;
             string type = dtFrameListInfo.Rows[e.RowIndex]["Type"].ToString();
-            string id = dtFrameListInfo.Rows[e.RowIndex]["ID"].ToString();
+            string id = Convert.ToString(e.FormattedValue);
             if (string.IsNullOrEmpty(id))
                 return;
             int num;
@@ -280,13 +280,13 @@ namespace CAN518
                 if (num > 2047 || num < 0)
                 {
                     logger.Trace(string.Format(LanguageManager.Instance.getLocaltionStr("MSG_InputRange"), "0-7FF", LanguageManager.Instance.getLocaltionStr("CONVERSION_SET_RECEIVE_ID"), 1), TraceType.Warn);
-                    dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1";
+                    BeginInvoke(new Action(() => dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1"));
                 }
             }
             else if ((type.Contains("扩展") || type.Contains("Extend")) && (num > 536870911 || num < 0))
             {
                 logger.Trace(string.Format(LanguageManager.Instance.getLocaltionStr("MSG_InputRange"), "0-1FFFFFFF", LanguageManager.Instance.getLocaltionStr("CONVERSION_SET_RECEIVE_ID"), 1), TraceType.Warn);
-                dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1";
+                BeginInvoke(new Action(() => dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1"));
             }
         }
     }

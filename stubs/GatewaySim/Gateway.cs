@@ -37,6 +37,8 @@ namespace GatewaySim
         private readonly Dictionary<string, ListParam> lists = new Dictionary<string, ListParam>();
         private readonly HashSet<string> commands = new HashSet<string>();
         private readonly HashSet<string[]> padded = new HashSet<string[]>();
+        /// <summary>A socket's "MODE,ip,port" parameter and its "remotePort,localPort" parameter.</summary>
+        private readonly Dictionary<string[], string[]> socketPorts = new Dictionary<string[], string[]>();
         private string[] identity;
         private string[] search;
         private UdpClient udp;
@@ -141,6 +143,9 @@ namespace GatewaySim
                     value = string.Join(",", value.Split(',').Concat(cell[0].Split(',').Skip(value.Split(',').Length)));
                 bool searchChanged = cell == search && value != cell[0];
                 cell[0] = value;
+                string[] ports;
+                if (socketPorts.TryGetValue(cell, out ports))
+                    SetPort(ports, value.Split(','));
                 if (searchChanged)
                     StartSearch();
                 return Ok;
@@ -169,6 +174,16 @@ namespace GatewaySim
                 return Ok;
             }
             return Error;
+        }
+
+        /// <summary>A socket's port is its local port in a server mode, its remote port in a client mode.</summary>
+        private static void SetPort(string[] ports, string[] socket)
+        {
+            string[] pair = ports[0].Split(',');
+            if (socket.Length < 3 || pair.Length < 2)
+                return;
+            pair[socket[0] == "TCPS" || socket[0] == "UDPS" ? 1 : 0] = socket[2];
+            ports[0] = string.Join(",", pair);
         }
 
         private void ServeUdp()
@@ -262,7 +277,8 @@ namespace GatewaySim
         /// <summary>
         /// Reads the model's table. Lines: "param NAMES = value", "padded NAMES = value" (a set with
         /// fewer comma fields keeps the stored value's trailing fields), "search NAMES = port,keyword",
-        /// "identity = MAC,DevName,Ver", "command NAMES",
+        /// "identity = MAC,DevName,Ver", "command NAMES", "socket NAME PORTSNAME" (a set of the socket
+        /// NAME "MODE,ip,port" also sets that port in PORTSNAME "remotePort,localPort"),
         /// "list read=NAMES add=NAMES delete=NAMES" (a list of entries, "NULL" when empty) and
         /// "table ID keys=N [parent=ID] read=NAMES write=NAMES delete=NAMES" (rows keyed by their first N fields).
         /// NAMES are the names of one item separated by '|'.
@@ -298,6 +314,9 @@ namespace GatewaySim
                         break;
                     case "command":
                         commands.UnionWith(names.Split('|'));
+                        break;
+                    case "socket":
+                        socketPorts[values[rest.Split(' ')[0]]] = values[rest.Split(' ')[1]];
                         break;
                     case "list":
                     case "table":

@@ -177,12 +177,9 @@ namespace CAN316
         /// <param name="strName"></param>
         public void AddPage(string strName)
         {
-            // Only one hidden page is remembered. The whole table is cleared whatever name is
-            // given, so pages stored under other names are lost. If strName was never stored,
-            // tmpPage is null and nothing is added, but the table is still cleared.
+            // If strName was never stored, tmpPage is null and nothing is added.
             TabPage tmpPage = (TabPage)htPages[strName];
-            htPages.Clear();
-            htPages = new Hashtable();
+            htPages.Remove(strName);
             if (tmpPage != null)
             {
                 tabConn.TabPages.Add(tmpPage);

@@ -404,9 +404,9 @@ namespace CAN316
                 if (e.RowIndex > -1 && e.RowIndex < dtFrameListInfo.Rows.Count)
                 {
                     var type = dtFrameListInfo.Rows[e.RowIndex]["Type"].ToString();
-                    var id = dtFrameListInfo.Rows[e.RowIndex]["ID"].ToString();
-                    // This checks the ID already stored in the bound table row. An out-of-range
-                    // value is logged and replaced with "1".
+                    var id = Convert.ToString(e.FormattedValue);
+                    // This checks the typed ID. An out-of-range value is logged and replaced with
+                    // "1" once the grid has committed it.
                     if (!string.IsNullOrEmpty(id))
                     {
                         int ID = Convert.ToInt32(id, 16);
@@ -416,7 +416,7 @@ namespace CAN316
                             {
                                 logger.Trace(string.Format(LanguageManager.Instance.getLocaltionStr("MSG_InputRange"),
                                     "0-7FF", LanguageManager.Instance.getLocaltionStr("CONVERSION_SET_RECEIVE_ID"), 1), TraceType.DisLevel1);
-                                dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1";
+                                BeginInvoke(new Action(() => dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1"));
                             }
                         }
                         else if (type.Contains("扩展") | type.Contains("Extend"))
@@ -425,7 +425,7 @@ namespace CAN316
                             {
                                 logger.Trace(string.Format(LanguageManager.Instance.getLocaltionStr("MSG_InputRange"),
                                     "0-1FFFFFFF", LanguageManager.Instance.getLocaltionStr("CONVERSION_SET_RECEIVE_ID"), 1), TraceType.DisLevel1);
-                                dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1";
+                                BeginInvoke(new Action(() => dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1"));
                             }
                         }
                     }
