@@ -66,6 +66,8 @@ namespace CAN115
                     SendText = SendText + "\r\n";
                 }
                 var SendBytes = Encoding.UTF8.GetBytes(SendText);
+                if (!CheckDevNotNull())
+                    return;
                 // The connector is rebuilt with LocalPort before every UDP exchange. LocalPort is
                 // the port chosen by the last search. Here the last argument to SendWaitRecv is 1;
                 // the frame-list commands pass 3.
