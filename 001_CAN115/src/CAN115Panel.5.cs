@@ -130,7 +130,16 @@ namespace CAN115
                     // The ID is read as hex. With base 16, an eight-digit value from 80000000 to
                     // FFFFFFFF comes back negative as two's complement, so "FFFFFFFF" gives -1.
                     // That is why the extended branch also rejects num < 0.
-                    int num = Convert.ToInt32(text2, 16);
+                    int num;
+                    try
+                    {
+                        num = Convert.ToInt32(text2, 16);
+                    }
+                    catch (Exception)
+                    {
+                        BeginInvoke(new Action(() => dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1"));
+                        return;
+                    }
                     // The type is matched by substring against both the Chinese and the English
                     // label, so the check works whichever UI language filled the column.
                     if (text.Contains("标准") || text.Contains("Standard"))
