@@ -330,11 +330,15 @@ namespace CAN316
                                         masterRow["DataLenth"] = values[6];
 
                                         // The send rule code is used directly as a list position;
-                                        // a non-numeric or out-of-range value throws and stops the
-                                        // whole import after the tables were already cleared.
+                                        // -1 leaves the send rule empty, and any other non-numeric
+                                        // or out-of-range value throws and stops the whole import
+                                        // after the tables were already cleared.
                                         itemIndex = int.Parse(values[7]);
-                                        itemValue = ((DataGridViewComboBoxColumn)SendmasterDataGridView.Columns["SendRule"]).Items[itemIndex].ToString();
-                                        masterRow["SendRule"] = itemValue;
+                                        if (itemIndex != -1)
+                                        {
+                                            itemValue = ((DataGridViewComboBoxColumn)SendmasterDataGridView.Columns["SendRule"]).Items[itemIndex].ToString();
+                                            masterRow["SendRule"] = itemValue;
+                                        }
 
                                         masterRow["TriggerFrameId"] = values[8];
                                         itemIndex= int.Parse(values[9]== "NDTF" ? "0" : "1");
