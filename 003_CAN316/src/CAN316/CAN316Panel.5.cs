@@ -409,7 +409,16 @@ namespace CAN316
                     // "1" once the grid has committed it.
                     if (!string.IsNullOrEmpty(id))
                     {
-                        int ID = Convert.ToInt32(id, 16);
+                        int ID;
+                        try
+                        {
+                            ID = Convert.ToInt32(id, 16);
+                        }
+                        catch (Exception)
+                        {
+                            BeginInvoke(new Action(() => dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1"));
+                            return;
+                        }
                         if (type.Contains("标准") | type.Contains("Standard"))
                         {
                             if (ID > 2047)
