@@ -36,7 +36,7 @@ namespace Tests
             });
         }
 
-        /// <summary>An ID typed into the filter list's grid, out of range for a standard frame, is reset to 1 before the write; a valid one is kept.</summary>
+        /// <summary>An ID typed into the filter list's grid, out of range for a standard frame or not hex, is reset to 1 before the write; a valid one is kept.</summary>
         [Theory]
         [InlineData("CAN115", "AT+CANPF=USER", "CANLISTNET")]
         [InlineData("CAN518", "AT+VALUE22=USER", "CUSTOMFILT")]
@@ -74,7 +74,7 @@ namespace Tests
                     gateway.Handle(userMode);
                     Ui.ReadAll(form);
                     DataGridView grid = Ui.Control<DataGridView>(form, "dgvADDLIST");
-                    foreach (string id in new[] { "9AB", "7FF" })
+                    foreach (string id in new[] { "9AB", "XYZ", "7FF" })
                     {
                         Ui.Click(form, "btnAdd");
                         DataGridViewRow row = grid.Rows[grid.Rows.Count - 1];
@@ -86,6 +86,8 @@ namespace Tests
                         grid.NotifyCurrentCellDirty(true);
                         grid.CurrentCell = row.Cells[0];
                     }
+                    Ui.Pump(100);
+                    Assert.Equal(new[] { "1", "1", "7FF" }, grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));
                     Ui.Click(form, "btnSet");
                     Assert.Contains("接收ID输入范围为0-7FF，已恢复为1", form.txtLog.Text);
                     Assert.Equal(new[] { "NDTF,1", "NDTF,7FF" }, gateway.Rows(list));

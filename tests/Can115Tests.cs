@@ -209,6 +209,11 @@ namespace Tests
                 form.chkHex.Checked = true;
                 form.btnSend.PerformClick();
                 Ui.WaitFor(() => form.txtLog.Text.Contains("[错误]"), what: "ERR reply to AT+FAW?");
+                // A new search forgets the picked device: a command then asks for one.
+                form.btnSearch.PerformClick();
+                Ui.WaitFor(() => !Ui.Get<bool>(form.Panel, "isSearch"), what: "search end");
+                form.btnSend.PerformClick();
+                Ui.WaitFor(() => Ui.Messages.Any(m => m.Contains("请先选择设备")), what: "select-device hint");
             });
         }
 
