@@ -123,9 +123,9 @@ namespace CAN115
             // checked is the typed one, e.FormattedValue; a reset follows the grid's commit of it.
             if (e.ColumnIndex == 1 && e.RowIndex > -1 && e.RowIndex < dtFrameListInfo.Rows.Count)
             {
-                string text = dtFrameListInfo.Rows[e.RowIndex]["Type"].ToString();
-                string text2 = Convert.ToString(e.FormattedValue);
-                if (!string.IsNullOrEmpty(text2))
+                string type = dtFrameListInfo.Rows[e.RowIndex]["Type"].ToString();
+                string id = Convert.ToString(e.FormattedValue);
+                if (!string.IsNullOrEmpty(id))
                 {
                     // The ID is read as hex. With base 16, an eight-digit value from 80000000 to
                     // FFFFFFFF comes back negative as two's complement, so "FFFFFFFF" gives -1.
@@ -133,7 +133,7 @@ namespace CAN115
                     int num;
                     try
                     {
-                        num = Convert.ToInt32(text2, 16);
+                        num = Convert.ToInt32(id, 16);
                     }
                     catch (Exception)
                     {
@@ -142,7 +142,7 @@ namespace CAN115
                     }
                     // The type is matched by substring against both the Chinese and the English
                     // label, so the check works whichever UI language filled the column.
-                    if (text.Contains("标准") || text.Contains("Standard"))
+                    if (type.Contains("标准") || type.Contains("Standard"))
                     {
                         // Standard IDs are limited to 7FF (2047, 11 bits) and extended IDs to
                         // 1FFFFFFF (536870911, 29 bits). An out-of-range ID is reset to "1".
@@ -152,7 +152,7 @@ namespace CAN115
                             BeginInvoke(new Action(() => dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1"));
                         }
                     }
-                    else if ((text.Contains("扩展") || text.Contains("Extend")) && (num > 536870911 || num < 0))
+                    else if ((type.Contains("扩展") || type.Contains("Extend")) && (num > 536870911 || num < 0))
                     {
                         logger.Trace(string.Format(LanguageManager.Instance.getLocaltionStr("MSG_InputRange"), "0-1FFFFFFF", LanguageManager.Instance.getLocaltionStr("CONVERSION_SET_RECEIVE_ID"), 1), TraceType.Warn);
                         BeginInvoke(new Action(() => dtFrameListInfo.Rows[e.RowIndex]["ID"] = "1"));
@@ -167,15 +167,15 @@ namespace CAN115
             // Validating handlers replace bad input with defaults.
             if (!string.IsNullOrEmpty(txtBS1.Text) && !string.IsNullOrEmpty(txtBS2.Text) && !string.IsNullOrEmpty(txtBRP.Text))
             {
-                int num = int.Parse(txtBS1.Text);
-                int num2 = int.Parse(txtBS2.Text);
-                int num3 = int.Parse(txtBRP.Text);
+                int bs1 = int.Parse(txtBS1.Text);
+                int bs2 = int.Parse(txtBS2.Text);
+                int brp = int.Parse(txtBRP.Text);
                 // Integer division happens before the conversion to double, so the quotient is
                 // already truncated. For example, BS1=6, BS2=1 and BRP=75 give (1+6+1)*75 = 600
                 // and 60000/600 = 100. Within the validated ranges the divisor runs from (1+1+1)*1
                 // = 3, giving 20000, to (1+16+8)*1024 = 25600, giving 2. It can never be zero.
-                double num4 = 60000 / ((1 + num + num2) * num3);
-                txtCANBaudcustomize.Text = Math.Floor(num4).ToString();
+                double baud = 60000 / ((1 + bs1 + bs2) * brp);
+                txtCANBaudcustomize.Text = Math.Floor(baud).ToString();
             }
         }
 
@@ -388,10 +388,9 @@ namespace CAN115
         {
             return Task.Run(delegate
             {
-                object localDevicesLocker = LocalDevicesLocker;
                 // The lock covers both lisDevices and dtDevice, because several searches can run
                 // at once on pool threads.
-                lock (localDevicesLocker)
+                lock (LocalDevicesLocker)
                 {
                     DiscoveredDevice searchDev = lisDevices.Find((DiscoveredDevice tx) => tx.MAC == device.MAC && tx.IP == device.IP);
                     if (searchDev == null)
@@ -448,42 +447,42 @@ namespace CAN115
                 DevIp = devIp;
                 // Passed as the fourth argument to judgeNetSegment together with the device IP.
                 // The local side uses the mask read from the interface.
-                string text = "255.255.255.0";
-                List<IPAddress> list = new List<IPAddress>();
+                string devMask = "255.255.255.0";
+                List<IPAddress> localAddresses = new List<IPAddress>();
                 // Only IPv4 addresses are kept, because GetSubnetMask reads IPv4Mask.
                 IPAddress[] hostAddresses = Dns.GetHostAddresses(Dns.GetHostName());
                 foreach (IPAddress iPAddress in hostAddresses)
                 {
                     if (iPAddress.AddressFamily == AddressFamily.InterNetwork)
                     {
-                        list.Add(iPAddress);
+                        localAddresses.Add(iPAddress);
                     }
                 }
                 // Holds one flag per local IPv4 address. If GetSubnetMask throws for an address,
                 // its flag stays 0. With no IPv4 addresses the array is empty, TrueForAll returns
                 // true, and the subnet warning is still shown.
-                byte[] array = new byte[list.Count];
+                byte[] sameSegment = new byte[localAddresses.Count];
                 int i;
-                for (i = 0; i < list.Count; i++)
+                for (i = 0; i < localAddresses.Count; i++)
                 {
                     try
                     {
-                        IPAddress subnetMask = GetSubnetMask(list[i]);
-                        string text2 = list[i].ToString();
-                        string text3 = subnetMask.ToString();
+                        IPAddress subnetMask = GetSubnetMask(localAddresses[i]);
+                        string localIp = localAddresses[i].ToString();
+                        string localMask = subnetMask.ToString();
                         string devName = dgv_devices.Rows[index].Cells["DeviceName"].Value.ToString();
                         string devMac = dgv_devices.Rows[index].Cells["MacAddr"].Value.ToString();
                         // CurrentDev is assigned only inside the loop, after the mask lookup
                         // succeeds. It is null when no entry matches all of IP, name and MAC, and
                         // it keeps its previous value if no local address gets this far.
                         CurrentDev = lisDevices.Find((DiscoveredDevice tx) => tx.IP == devIp && tx.DevName == devName && tx.MAC == devMac);
-                        if (publicFun.judgeNetSegment(text2, text3, devIp, text))
+                        if (publicFun.judgeNetSegment(localIp, localMask, devIp, devMask))
                         {
-                            array[i] = 1;
+                            sameSegment[i] = 1;
                         }
                         else
                         {
-                            array[i] = 0;
+                            sameSegment[i] = 0;
                         }
                     }
                     catch (Exception ex)
@@ -491,7 +490,7 @@ namespace CAN115
                         MessageBox.Show(ex.Message);
                     }
                 }
-                if (Array.TrueForAll(array, (byte b) => b == 0))
+                if (Array.TrueForAll(sameSegment, (byte b) => b == 0))
                 {
                     MessageBox.Show(LanguageManager.Instance.getLocaltionStr("NetSegment_INFO"));
                 }
