@@ -570,27 +570,27 @@ namespace CAN316
                                                                 // IsRemoteFrame and SendRule columns. A frame type
                                                                 // of "NDTF" picks item 0 and any other text picks
                                                                 // item 1.
-                                                                string[] value1 = value[i].Split(',');
+                                                                string[] fields = value[i].Split(',');
                                                                 DataRow newRow = SendmasterTable.NewRow();
-                                                                newRow["ReportId"] = value1[0];
-                                                                newRow["SlaveAddr"] = value1[1];
-                                                                newRow["ReportName"] = value1[2];
-                                                                int a1 = int.Parse(value1[3] == "NDTF" ? "0" : "1");
-                                                                string m1 = ((DataGridViewComboBoxColumn)this.SendmasterDataGridView.Columns["FrameType"]).Items[a1].ToString();
-                                                                newRow["FrameType"] = m1;
-                                                                newRow["FrameId"] = value1[4];
-                                                                a1 = int.Parse(value1[5]);
-                                                                m1 = ((DataGridViewComboBoxColumn)this.SendmasterDataGridView.Columns["IsRemoteFrame"]).Items[a1].ToString();
-                                                                newRow["IsRemoteFrame"] = m1;
-                                                                newRow["DataLenth"] = value1[6];
-                                                                a1 = int.Parse(value1[7]);
-                                                                m1 = ((DataGridViewComboBoxColumn)this.SendmasterDataGridView.Columns["SendRule"]).Items[a1].ToString();
-                                                                newRow["SendRule"] = m1;
-                                                                newRow["TriggerFrameId"] = value1[8];
-                                                                a1 = int.Parse(value1[9] == "NDTF" ? "0" : "1");
-                                                                m1 = ((DataGridViewComboBoxColumn)this.SendmasterDataGridView.Columns["TriggerFrameType"]).Items[a1].ToString();
-                                                                newRow["TriggerFrameType"] = m1;
-                                                                newRow["Time"] = value1[10];
+                                                                newRow["ReportId"] = fields[0];
+                                                                newRow["SlaveAddr"] = fields[1];
+                                                                newRow["ReportName"] = fields[2];
+                                                                int itemIndex = int.Parse(fields[3] == "NDTF" ? "0" : "1");
+                                                                string itemValue = ((DataGridViewComboBoxColumn)this.SendmasterDataGridView.Columns["FrameType"]).Items[itemIndex].ToString();
+                                                                newRow["FrameType"] = itemValue;
+                                                                newRow["FrameId"] = fields[4];
+                                                                itemIndex = int.Parse(fields[5]);
+                                                                itemValue = ((DataGridViewComboBoxColumn)this.SendmasterDataGridView.Columns["IsRemoteFrame"]).Items[itemIndex].ToString();
+                                                                newRow["IsRemoteFrame"] = itemValue;
+                                                                newRow["DataLenth"] = fields[6];
+                                                                itemIndex = int.Parse(fields[7]);
+                                                                itemValue = ((DataGridViewComboBoxColumn)this.SendmasterDataGridView.Columns["SendRule"]).Items[itemIndex].ToString();
+                                                                newRow["SendRule"] = itemValue;
+                                                                newRow["TriggerFrameId"] = fields[8];
+                                                                itemIndex = int.Parse(fields[9] == "NDTF" ? "0" : "1");
+                                                                itemValue = ((DataGridViewComboBoxColumn)this.SendmasterDataGridView.Columns["TriggerFrameType"]).Items[itemIndex].ToString();
+                                                                newRow["TriggerFrameType"] = itemValue;
+                                                                newRow["Time"] = fields[10];
                                                                 SendmasterTable.Rows.Add(newRow);
                                                             }
                                                         }
@@ -638,51 +638,51 @@ namespace CAN316
                                                         {
                                                             if (value[i].Contains(","))
                                                             {
-                                                                string[] value1 = value[i].Split(',');
+                                                                string[] fields = value[i].Split(',');
                                                                 DataRow newRow = SenddetailTable.NewRow();
-                                                                newRow["ReportId"] = value1[0];
-                                                                newRow["VarId"] = value1[1];
-                                                                newRow["VarName"] = value1[2];
-                                                                int a1 = int.Parse(value1[3]);
+                                                                newRow["ReportId"] = fields[0];
+                                                                newRow["VarId"] = fields[1];
+                                                                newRow["VarName"] = fields[2];
+                                                                int itemIndex = int.Parse(fields[3]);
                                                                 DataGridViewComboBoxColumn comBoxColumn = ((DataGridViewComboBoxColumn)this.SenddetailDataGridView.Columns["DataSize"]);
-                                                                string m1;
+                                                                string itemValue;
                                                                 // Size codes 0, 1 and 2 map to items 0 to 2, code 4
                                                                 // maps to item 3, and code 3 or anything above 4
                                                                 // maps to item 4.
-                                                                if (a1 < 3)
+                                                                if (itemIndex < 3)
                                                                 {
-                                                                    m1 = comBoxColumn.Items[a1].ToString();
+                                                                    itemValue = comBoxColumn.Items[itemIndex].ToString();
                                                                 }
-                                                                else if (a1 == 4)
+                                                                else if (itemIndex == 4)
                                                                 {
-                                                                    m1 = comBoxColumn.Items[3].ToString();
+                                                                    itemValue = comBoxColumn.Items[3].ToString();
                                                                 }
                                                                 else
                                                                 {
-                                                                    m1 = comBoxColumn.Items[4].ToString();
+                                                                    itemValue = comBoxColumn.Items[4].ToString();
                                                                 }
-                                                                newRow["DataSize"] = m1;
-                                                                newRow["Offset"] = value1[4];
-                                                                a1 = int.Parse(value1[5]);
+                                                                newRow["DataSize"] = itemValue;
+                                                                newRow["Offset"] = fields[4];
+                                                                itemIndex = int.Parse(fields[5]);
                                                                 comBoxColumn = ((DataGridViewComboBoxColumn)this.SenddetailDataGridView.Columns["RegisterType"]);
                                                                 // All codes below 3 map to item 0, and code n of 3
                                                                 // or more maps to item n - 3. For example, 4 selects
                                                                 // item 1.
-                                                                if (a1 < 3)
+                                                                if (itemIndex < 3)
                                                                 {
-                                                                    m1 = comBoxColumn.Items[0].ToString();
+                                                                    itemValue = comBoxColumn.Items[0].ToString();
                                                                 }
                                                                 else
                                                                 {
-                                                                    m1 = comBoxColumn.Items[a1 - 3].ToString();
+                                                                    itemValue = comBoxColumn.Items[itemIndex - 3].ToString();
                                                                 }
-                                                                newRow["RegisterType"] = m1;
-                                                                newRow["RegisterAddr"] = value1[6];
-                                                                a1 = int.Parse(value1[7]);
+                                                                newRow["RegisterType"] = itemValue;
+                                                                newRow["RegisterAddr"] = fields[6];
+                                                                itemIndex = int.Parse(fields[7]);
                                                                 // The byte order code is used unchanged as the item
                                                                 // index.
-                                                                m1 = ((DataGridViewComboBoxColumn)this.SenddetailDataGridView.Columns["ByteOrder"]).Items[a1].ToString();
-                                                                newRow["ByteOrder"] = m1;
+                                                                itemValue = ((DataGridViewComboBoxColumn)this.SenddetailDataGridView.Columns["ByteOrder"]).Items[itemIndex].ToString();
+                                                                newRow["ByteOrder"] = itemValue;
                                                                 SenddetailTable.Rows.Add(newRow);
                                                             }
                                                         }
@@ -720,15 +720,15 @@ namespace CAN316
                                                         {
                                                             if (value[i].Contains(","))
                                                             {
-                                                                string[] value1 = value[i].Split(',');
+                                                                string[] fields = value[i].Split(',');
                                                                 DataRow newRow = RcvmasterTable.NewRow();
-                                                                newRow["ReportId"] = value1[0];
-                                                                newRow["ReportName"] = value1[1];
-                                                                newRow["FrameId"] = value1[2];
-                                                                int a1 = int.Parse(value1[3] == "NDTF" ? "0" : "1");
-                                                                string m1 = ((DataGridViewComboBoxColumn)this.SendmasterDataGridView.Columns["FrameType"]).Items[a1].ToString();
-                                                                newRow["FrameType"] = m1;
-                                                                newRow["SlaveAddr"] = value1[4];
+                                                                newRow["ReportId"] = fields[0];
+                                                                newRow["ReportName"] = fields[1];
+                                                                newRow["FrameId"] = fields[2];
+                                                                int itemIndex = int.Parse(fields[3] == "NDTF" ? "0" : "1");
+                                                                string itemValue = ((DataGridViewComboBoxColumn)this.SendmasterDataGridView.Columns["FrameType"]).Items[itemIndex].ToString();
+                                                                newRow["FrameType"] = itemValue;
+                                                                newRow["SlaveAddr"] = fields[4];
                                                                 RcvmasterTable.Rows.Add(newRow);
                                                             }
                                                         }
@@ -770,40 +770,40 @@ namespace CAN316
                                                         {
                                                             if (value[i].Contains(","))
                                                             {
-                                                                string[] value1 = value[i].Split(',');
+                                                                string[] fields = value[i].Split(',');
                                                                 DataRow newRow = RcvdetailTable.NewRow();
-                                                                newRow["ReportId"] = value1[0];
-                                                                newRow["VarId"] = value1[1];
-                                                                newRow["VarName"] = value1[2];
-                                                                int a1 = int.Parse(value1[3]);
+                                                                newRow["ReportId"] = fields[0];
+                                                                newRow["VarId"] = fields[1];
+                                                                newRow["VarName"] = fields[2];
+                                                                int itemIndex = int.Parse(fields[3]);
                                                                 DataGridViewComboBoxColumn comBoxColumn = ((DataGridViewComboBoxColumn)this.SenddetailDataGridView.Columns["DataSize"]);
-                                                                string m1;
-                                                                if (a1 < 3)
+                                                                string itemValue;
+                                                                if (itemIndex < 3)
                                                                 {
-                                                                    m1 = comBoxColumn.Items[a1].ToString();
+                                                                    itemValue = comBoxColumn.Items[itemIndex].ToString();
                                                                 }
-                                                                else if(a1==4)
+                                                                else if(itemIndex==4)
                                                                 {
-                                                                    m1 = comBoxColumn.Items[3].ToString();
+                                                                    itemValue = comBoxColumn.Items[3].ToString();
                                                                 }
                                                                 else
                                                                 {
-                                                                    m1 = comBoxColumn.Items[4].ToString();
+                                                                    itemValue = comBoxColumn.Items[4].ToString();
                                                                 }
-                                                                newRow["DataSize"] = m1;
-                                                                newRow["Offset"] = value1[4];
-                                                                a1 = int.Parse(value1[5]);
+                                                                newRow["DataSize"] = itemValue;
+                                                                newRow["Offset"] = fields[4];
+                                                                itemIndex = int.Parse(fields[5]);
                                                                 comBoxColumn = ((DataGridViewComboBoxColumn)this.SenddetailDataGridView.Columns["RegisterType"]);
-                                                                if (a1 < 3)
+                                                                if (itemIndex < 3)
                                                                 {
-                                                                    m1 = comBoxColumn.Items[0].ToString();
+                                                                    itemValue = comBoxColumn.Items[0].ToString();
                                                                 }
                                                                 else
                                                                 {
-                                                                    m1 = comBoxColumn.Items[a1 - 3].ToString();
+                                                                    itemValue = comBoxColumn.Items[itemIndex - 3].ToString();
                                                                 }
-                                                                newRow["RegisterType"] = m1;
-                                                                newRow["RegisterAddr"] = value1[6];
+                                                                newRow["RegisterType"] = itemValue;
+                                                                newRow["RegisterAddr"] = fields[6];
                                                                 RcvdetailTable.Rows.Add(newRow);
                                                             }
                                                         }
