@@ -30,18 +30,14 @@ namespace CAN518
         /// </summary>
         private void txtBS1D_Validated(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(txtBS1D.Text) && !string.IsNullOrEmpty(txtBS2D.Text) && !string.IsNullOrEmpty(txtBRPD.Text))
+            double Bs1, Bs2, Brp;
+            if (double.TryParse(txtBS1D.Text, out Bs1) && double.TryParse(txtBS2D.Text, out Bs2) && double.TryParse(txtBRPD.Text, out Brp))
             {
-                double Bs1 = double.Parse(txtBS1D.Text);
-                double Bs2 = double.Parse(txtBS2D.Text);
-                double Brp = double.Parse(txtBRPD.Text);
-
                 //计算波特率
                 double calcbaud;//1分钟的/求得波特率
                 // Baud rate is 60000 / ((Bs1 + 2 + Bs2 + 1) * (Brp + 1)), floored. For example,
-                // Bs1=13, Bs2=2, Brp=3 gives 60000 / (18 * 4) = 833.33, shown as 833. All three
-                // fields must hold numbers, because double.Parse throws on any other non-empty
-                // text.
+                // Bs1=13, Bs2=2, Brp=3 gives 60000 / (18 * 4) = 833.33, shown as 833. Text that
+                // is not a number leaves the previous result in place, as empty text does.
                 calcbaud = 60000 / ((Bs1 + 2 + Bs2 + 1) * (Brp + 1)); //取整
                 Math.Floor(calcbaud);
                 txtRandomData.Text = Math.Floor(calcbaud).ToString();
@@ -100,12 +96,9 @@ namespace CAN518
             {
                 if (ckbRandomZH.Checked)
                 {
-                    if (!string.IsNullOrEmpty(txtBS1Z.Text) && !string.IsNullOrEmpty(txtBS2Z.Text) && !string.IsNullOrEmpty(txtBRPZ.Text))
+                    double Bs1, Bs2, Brp;
+                    if (double.TryParse(txtBS1Z.Text, out Bs1) && double.TryParse(txtBS2Z.Text, out Bs2) && double.TryParse(txtBRPZ.Text, out Brp))
                     {
-
-                        double Bs1 = double.Parse(txtBS1Z.Text);
-                        double Bs2 = double.Parse(txtBS2Z.Text);
-                        double Brp = double.Parse(txtBRPZ.Text);
 
                         //计算波特率
                         double calcbaud;//1分钟的/求得波特率
@@ -123,12 +116,9 @@ namespace CAN518
 
                 if (ckbRandomData.Checked)
                 {
-                    if (!string.IsNullOrEmpty(txtBS1D.Text) && !string.IsNullOrEmpty(txtBS2D.Text) && !string.IsNullOrEmpty(txtBRPD.Text))
+                    double Bs1, Bs2, Brp;
+                    if (double.TryParse(txtBS1D.Text, out Bs1) && double.TryParse(txtBS2D.Text, out Bs2) && double.TryParse(txtBRPD.Text, out Brp))
                     {
-
-                        double Bs1 = double.Parse(txtBS1D.Text);
-                        double Bs2 = double.Parse(txtBS2D.Text);
-                        double Brp = double.Parse(txtBRPD.Text);
 
                         //计算波特率
                         double calcbaud;//1分钟的/求得波特率
@@ -571,6 +561,9 @@ namespace CAN518
                                 detailRow["ReportId"] = newValue;
                             }
                         }
+                        // The new ReportId becomes the Original one, so a second rename before a
+                        // write finds the detail rows that this one moved.
+                        e.Row.AcceptChanges();
                     }
 
                     // 添加从机地址更新限制
@@ -793,6 +786,9 @@ namespace CAN518
                                 detailRow["ReportId"] = newValue;
                             }
                         }
+                        // The new ReportId becomes the Original one, so a second rename before a
+                        // write finds the detail rows that this one moved.
+                        e.Row.AcceptChanges();
                     }
 
                     // 添加从机地址更新限制
