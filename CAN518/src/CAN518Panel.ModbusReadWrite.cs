@@ -21,6 +21,9 @@ namespace CAN518
   {
     private async void btnModbusQuery_Click(object sender, EventArgs e)
     {
+      // A second click while the replies of a query are still awaited would fill the tables twice.
+      if (queryFlag || setFlag || isSearch)
+        return;
       // The tables are cleared for both transports before any request, so a failed query leaves
       // the grids empty or partly filled, not stale.
       SendmasterTable.Rows.Clear();
@@ -40,6 +43,7 @@ namespace CAN518
       else if(ConnectConfig.Instance.Type == ConnectType.Net)
       {
         if (!CheckDevNotNull()) return;
+        queryFlag = true;
         udpSocketDeviceManager.InitConnector(System.Net.IPAddress.Parse(CurrentDev.LocalIP), LocalPort, System.Net.IPAddress.Parse(CurrentDev.IP), CurrentDev.DevPort);
         #region 发送组帧配置
         {
@@ -402,6 +406,7 @@ namespace CAN518
           }
         }
         #endregion
+        queryFlag = false;
       }
     }
 
