@@ -473,18 +473,18 @@ namespace CAN115
                         // only in this branch.
                         this.cmbCANLT.SelectedIndex = 3;
                         //查询链接表
-                        buffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.CANLISTNET), TimeSpan.FromSeconds(6), 3);
-                        netrcv = oc.ParseQueryRcvData(buffer, Cmd.CANLISTNET);
-                        queryparm = new QueryParam()
+                        byte[] listBuffer = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.CANLISTNET), TimeSpan.FromSeconds(6), 3);
+                        NetRcv listRcv = oc.ParseQueryRcvData(listBuffer, Cmd.CANLISTNET);
+                        QueryParam listParam = new QueryParam()
                         {
                             cmd = Cmd.CANMLT
                         };
-                        if (netrcv.orderStatus == orderStatus.ok)
+                        if (listRcv.orderStatus == orderStatus.ok)
                         {
                             // The table is cleared before the "NULL" check, so an empty link table
                             // on the device leaves an empty grid.
                             this.dtFrameListInfo.Rows.Clear();
-                            info = netrcv.paramData;
+                            info = listRcv.paramData;
                             if (info.Contains("NULL"))
                             {
                                 RefreshDataTable();
@@ -516,11 +516,11 @@ namespace CAN115
                                 // The grid is refreshed once, after all rows are added, rather
                                 // than once per row.
                                 RefreshDataTable();
-                                queryparm.param = netrcv.paramData;
-                                publicFun.lisqueryParams.Add(queryparm);
+                                listParam.param = listRcv.paramData;
+                                publicFun.lisqueryParams.Add(listParam);
                             }
                         }
-                        else if (netrcv.orderStatus != orderStatus.timeout)
+                        else if (listRcv.orderStatus != orderStatus.timeout)
                         {
                             queryFlag = false;
                             return;
@@ -531,8 +531,7 @@ namespace CAN115
                             return;
                         }
                     }
-                    // For a USER filter, queryparm and netrcv here hold the Cmd.CANLISTNET reply,
-                    // not the Cmd.CANLT one.
+                    // The filter mode is recorded under Cmd.CANPF for every mode, USER included.
                     queryparm.param = netrcv.paramData;
                     publicFun.lisqueryParams.Add(queryparm);
                 }

@@ -609,17 +609,16 @@ namespace CAN518
                         else if (str.Contains("USER"))
                         {
                             cmbCANLT.SelectedIndex = 3;
-                            // This nested query runs only in USER mode. On success, netRcv and qp
-                            // refer to this nested command, so the add after this block records
-                            // its reply a second time.
+                            // This nested query runs only in USER mode. Its reply is recorded under
+                            // CUSTOMFILT; the add after this block records the filter mode.
                             task = await udpSocketDeviceManager.SendWaitRecv(oc.NetQuery(Cmd.GetCANCLOSEPACK), TimeSpan.FromSeconds(6), 3);
                             {
-                                netRcv = oc.ParseQueryRcvData(task, Cmd.GetCANCLOSEPACK);
-                                qp = new QueryParam() { cmd = Cmd.CUSTOMFILT };
-                                if (netRcv.orderStatus == orderStatus.CommonRcv)
+                                NetRcv listRcv = oc.ParseQueryRcvData(task, Cmd.GetCANCLOSEPACK);
+                                QueryParam listParam = new QueryParam() { cmd = Cmd.CUSTOMFILT };
+                                if (listRcv.orderStatus == orderStatus.CommonRcv)
                                 {
                                     dtFrameListInfo.Rows.Clear();
-                                    str = netRcv.paramData;
+                                    str = listRcv.paramData;
                                     // A reply containing NULL means no user frames: the list stays
                                     // empty and the later queries are sent as usual.
                                     if (str.Contains("NULL"))
@@ -652,10 +651,10 @@ namespace CAN518
                                     // The table is rebuilt from scratch above, so the refresh
                                     // shows only this reply's frames.
                                     RefreshDataTable();
-                                    qp.param = netRcv.paramData;
-                                    publicFun.lisqueryParams.Add(qp);
+                                    listParam.param = listRcv.paramData;
+                                    publicFun.lisqueryParams.Add(listParam);
                                 }
-                                else if (netRcv.orderStatus == orderStatus.Error)
+                                else if (listRcv.orderStatus == orderStatus.Error)
                                 {
                                     TimeoutHint();
                                     return;
