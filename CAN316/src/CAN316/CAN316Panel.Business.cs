@@ -27,8 +27,8 @@ namespace CAN316
                 {
                     // On a Change action the Original version holds the value from before this
                     // edit, so comparing it with the current value shows whether the ReportId
-                    // itself was renamed. A row the user added has no Original version yet and
-                    // nothing to rename.
+                    // itself was renamed. The add button commits a new row, so it has an Original
+                    // version as well.
                     var oldReportId = e.Row.HasVersion(System.Data.DataRowVersion.Original) ? e.Row["ReportId", System.Data.DataRowVersion.Original]?.ToString() : null;
                     var newReportId = e.Row["ReportId"]?.ToString(); //新ID
                     //修改对应数据集的ReportId
@@ -44,6 +44,9 @@ namespace CAN316
                                 Drow["ReportId"] = newReportId;
                             }
                         }
+                        // The new ReportId becomes the Original one, so a second rename before a
+                        // write finds the parameter rows that this one moved.
+                        e.Row.AcceptChanges();
                     }
 
 
@@ -272,6 +275,9 @@ namespace CAN316
                                 Drow["ReportId"] = newReportId;
                             }
                         }
+                        // The new ReportId becomes the Original one, so a second rename before a
+                        // write finds the parameter rows that this one moved.
+                        e.Row.AcceptChanges();
                     }
 
                     var SlaveAddr = e.Row["SlaveAddr"]?.ToString();

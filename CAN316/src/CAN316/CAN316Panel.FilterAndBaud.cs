@@ -49,6 +49,7 @@ namespace CAN316
                 }
             }
             catch (SEHException) { }
+            catch { txtCANID.Text = 0.ToString(); }
         }
 
 
@@ -666,6 +667,9 @@ namespace CAN316
                 newRow["TriggerFrameId"] = "1";
                 newRow["TriggerFrameType"] = LanguageManager.Instance.getLocaltionStr("StandardFrame");
                 SendmasterTable.Rows.Add(newRow);
+                // Committed, so that a rename of the new report finds its variables by the
+                // Original ReportId.
+                newRow.AcceptChanges();
             }
             else if (tabReport.SelectedTab == tabRcv)
             {
@@ -691,6 +695,7 @@ namespace CAN316
                 newRow["FrameType"] = LanguageManager.Instance.getLocaltionStr("StandardFrame");
                 newRow["SlaveAddr"] = "1";
                 RcvmasterTable.Rows.Add(newRow);
+                newRow.AcceptChanges();
             }
         }
 
