@@ -305,7 +305,7 @@ namespace CAN518
                                         case Cmd.TRDIR:
                                             // BOTHWAY is tested first. The direction strings cover
                                             // both the serial and the network variants, and the
-                                            // combo order is bidirectional, to-CAN, from-CAN.
+                                            // combo order is bidirectional, from-CAN, to-CAN.
                                             if (sValue.Contains("BOTHWAY"))
                                             {
                                                 cmbTRDIR.SelectedIndex = 0;
