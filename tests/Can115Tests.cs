@@ -173,6 +173,9 @@ namespace Tests
                 DataGridView grid = Ui.Control<DataGridView>(form, "dgvADDLIST");
                 Assert.True(Ui.Control<Panel>(form, "pnlADDLIST").Enabled);
                 Assert.Equal(1, grid.Rows.Count);
+                // The read keeps the filter mode and the list once each, for the write to compare with.
+                Assert.Equal("USER", publicFun.lisqueryParams.Single(p => p.cmd == Cmd.CANPF).param);
+                Assert.Single(publicFun.lisqueryParams, p => p.cmd == Cmd.CANMLT);
 
                 Ui.Click(form, "btnAdd");
                 grid.Rows[1].Cells[0].Value = "标准帧";

@@ -290,6 +290,11 @@ namespace Tests
                 DataGridView reports = Ui.Control<DataGridView>(form, "SendmasterDataGridView");
                 reports.CurrentCell = reports.Rows[0].Cells["SlaveAddr"];
                 Ui.Click(form, "btnAddVar", 0);
+                // A report renamed twice before a write keeps its variables.
+                Ui.Control<DataTable>(form, "SendmasterTable").Rows[0]["ReportId"] = "5";
+                Assert.Equal("5", Ui.Control<DataTable>(form, "SenddetailTable").Rows[0]["ReportId"].ToString());
+                Ui.Control<DataTable>(form, "SendmasterTable").Rows[0]["ReportId"] = "1";
+                Assert.Equal("1", Ui.Control<DataTable>(form, "SenddetailTable").Rows[0]["ReportId"].ToString());
                 Ui.Control<DataTable>(form, "SendmasterTable").Rows[0]["SlaveAddr"] = "300";
                 Assert.Equal("1", Ui.Control<DataTable>(form, "SendmasterTable").Rows[0]["SlaveAddr"]);
                 Assert.Contains("从机地址必须在 1-255 之间", form.txtLog.Text);
@@ -435,6 +440,10 @@ namespace Tests
                 Ui.Call(form.Panel, "txtPACKLEN_Validating", packing, new System.ComponentModel.CancelEventArgs());
                 Assert.Equal("1024", packing.Text);
                 Assert.Contains("输入范围为256~1024，已恢复为1024", form.txtLog.Text);
+                TextBox id = Ui.Control<TextBox>(form, "txtCANID");
+                id.Text = "XYZ";
+                Ui.Call(form.Panel, "txtCANID_Validating", id, new System.ComponentModel.CancelEventArgs());
+                Assert.Equal("0", id.Text);
             });
         }
 

@@ -242,6 +242,9 @@ namespace Tests
                 DataGridView grid = Ui.Control<DataGridView>(form, "dgvADDLIST");
                 Assert.True(Ui.Control<Panel>(form, "pnlADDLIST").Enabled);
                 Assert.Equal(1, grid.Rows.Count);
+                // The read keeps the filter mode and the list once each, for the write to compare with.
+                Assert.Equal("USER", publicFun.lisqueryParams.Single(p => p.cmd == Cmd.VALUE22).param);
+                Assert.Single(publicFun.lisqueryParams, p => p.cmd == Cmd.CUSTOMFILT);
 
                 Ui.Click(form, "btnAdd");
                 grid.Rows[1].Cells[0].Value = "标准帧";
@@ -280,6 +283,11 @@ namespace Tests
                 Ui.Click(form, "btnAddVar", 0);
                 Assert.Equal(1, variables.Rows.Count);
 
+                // A report renamed twice before a write keeps its variables.
+                reports.Rows[0]["ReportId"] = "5";
+                reports.Rows[0]["ReportId"] = "1";
+                Assert.Equal("1", variables.Rows[0]["ReportId"].ToString());
+
                 // An invalid slave address is reset to 1 and the reason logged.
                 reports.Rows[0]["SlaveAddr"] = "300";
                 reports.Rows[0]["ReportName"] = "Rep1";
@@ -293,11 +301,19 @@ namespace Tests
 
                 gateway.Handle("AT+RcvReportCfg=2,Rx2,100,EDTF,3");
                 gateway.Handle("AT+RcvVarCfg=2,1,v1,2,0,3,7");
+                // A second click while the first query runs adds no rows twice.
+                Ui.Click(form, "btnModbusQuery", 0);
                 Ui.Click(form, "btnModbusQuery");
+                Assert.Equal(1, reports.Rows.Count);
                 Assert.Equal("Rep1", reports.Rows[0]["ReportName"]);
                 Assert.Equal(1, variables.Rows.Count);
-                Assert.Equal("Rx2", Ui.Control<System.Data.DataTable>(form, "RcvmasterTable").Rows[0]["ReportName"]);
-                Assert.Equal("WORD", Ui.Control<System.Data.DataTable>(form, "RcvdetailTable").Rows[0]["DataSize"]);
+                var rcvReports = Ui.Control<System.Data.DataTable>(form, "RcvmasterTable");
+                var rcvVariables = Ui.Control<System.Data.DataTable>(form, "RcvdetailTable");
+                Assert.Equal("Rx2", rcvReports.Rows[0]["ReportName"]);
+                Assert.Equal("WORD", rcvVariables.Rows[0]["DataSize"]);
+                rcvReports.Rows[0]["ReportId"] = "6";
+                rcvReports.Rows[0]["ReportId"] = "2";
+                Assert.Equal("2", rcvVariables.Rows[0]["ReportId"].ToString());
 
                 // The handlers behind the grid's delete button and the delete-all button once confirmed.
                 Ui.Call(form.Panel, "DeleteSendDetailRow", 0);
@@ -379,6 +395,16 @@ namespace Tests
                     new[] { "txtBS1Z", "txtBS2Z", "txtBRPZ", "txtSJWZ" }.Select(n => Ui.Control<TextBox>(form, n).Text));
                 Assert.Equal(ContentCore.FrmCanCalculator.Calculate(2000)[0].ToString(), Ui.Control<TextBox>(form, "txtBS1D").Text);
                 Assert.Equal(Ui.Control<TextBox>(form, "txtBS1Z").Text, Ui.Control<TextBox>(form, "txtBS1").Text);
+
+                // Timing text that is no number leaves the rate as it was.
+                TextBox bs1d = Ui.Control<TextBox>(form, "txtBS1D");
+                string rate = Ui.Control<TextBox>(form, "txtRandomData").Text;
+                bs1d.Text = "abc";
+                Ui.Call(form.Panel, "txtBS1D_Validated", bs1d, EventArgs.Empty);
+                Ui.Control<RadioButton>(form, "rbCANFDRandomBaud").Checked = true;
+                Ui.Control<CheckBox>(form, "ckbRandomData").Checked = true;
+                Ui.Call(form.Panel, "rbCANFDRandomBaud_CheckedChanged", null, EventArgs.Empty);
+                Assert.Equal(rate, Ui.Control<TextBox>(form, "txtRandomData").Text);
             });
         }
 
